@@ -1,0 +1,76 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows unlocked regions as selectable and locked ones as disabled. A click toggles a region in
+/// the chosen list.
+/// </summary>
+public class RegionSelection : MonoBehaviour {
+
+	public Texture2D lockedTexture;
+	public Texture2D SelectedRegionTexture;
+	public GameObject[] manulCollider;
+	void Start () {
+		// Starts each visit with an empty selection.
+		if(GuiEventManager.instance.Region != null)
+		{
+			GuiEventManager.instance.Region.Clear();
+		}
+		GameObject parent = transform.root.gameObject;
+		foreach(Transform children in parent.transform)
+		{
+			if(children.tag == "Region"){
+				// The first character of a Region child's name must be a digit that indexes
+				// regionStatus. Otherwise Parse or the index throws.
+				int i= int.Parse(children.name.Substring(0,1));
+					DataHandler.RegionSelection fs=DataHandler.instance.regionSelection;
+				if(fs.regionStatus[i])
+				{
+					children.renderer.material.mainTexture = SelectedRegionTexture;
+					children.GetChild(0).collider.enabled = true;
+					// An unlocked region starts with its highlight hidden, meaning unselected. The
+					// renderer's enabled flag is the selection state.
+					children.renderer.enabled = false;
+				}
+				else
+				{
+					children.renderer.material.mainTexture = lockedTexture;
+					// Locked regions keep their renderer on but have no clickable child collider.
+					children.GetChild(0).collider.enabled = false;
+					children.renderer.enabled = true;
+				}
+			}
+			}	
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		if(Input.GetMouseButtonDown(0))
+		{
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			RaycastHit hit;
+			
+			if(Physics.Raycast(ray,out hit))
+			{
+				// The hit collider must have a parent, or the access throws.
+				if(hit.transform.parent.renderer != null )
+				{
+					// Turning the highlight on adds the region and turning it off removes it, so
+					// the list mirrors the renderers.
+					if(!hit.transform.parent.renderer.enabled)
+					{
+					hit.transform.parent.renderer.enabled = true;
+					GuiEventManager.instance.Region.Add(hit.transform.parent.name);
+					}
+					else
+					{
+					hit.transform.parent.renderer.enabled = false;
+					GuiEventManager.instance.Region.Remove(hit.transform.parent.name);
+					}
+				}
+			}
+			
+		}
+	}
+}

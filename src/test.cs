@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class test : MonoBehaviour
+{
+	public string stringToEdit = "Hello World";
+
+	private void Start()
+	{
+		// Writes then reads the same key, so the print always shows stringToEdit.
+		PlayerPrefs.SetString("Player Name", this.stringToEdit);
+		base.print(PlayerPrefs.GetString("Player Name"));
+	}
+}
