@@ -8,6 +8,6 @@ public class test : MonoBehaviour
 	{
 		// Writes then reads the same key, so the print always shows stringToEdit.
 		PlayerPrefs.SetString("Player Name", this.stringToEdit);
-		base.print(PlayerPrefs.GetString("Player Name"));
+		print(PlayerPrefs.GetString("Player Name"));
 	}
 }

@@ -1,0 +1,485 @@
+// Stand-in for the Unity engine: the scene, the player loop, time, input, screen, application,
+// saved data, logging, sound and animation. Engine is the stand-in's own surface for the host and
+// the tests: load a scene, step frames, press keys and a pointer, read what is drawn.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public static class Engine
+	{
+		static readonly List<GameObject> scene = new List<GameObject>();
+		static readonly List<Coroutine> coroutines = new List<Coroutine>();
+		static readonly List<KeyValuePair<Object, float>> pendingDestroys = new List<KeyValuePair<Object, float>>();
+		static readonly HashSet<GameObject> kept = new HashSet<GameObject>();
+		static bool loading;
+		static float fixedAccumulator;
+		public static float frameLength = 1f / 60f;
+		public static int frameCount;
+		// What the last OnGUI pass drew: label and field texts, texture names.
+		public static readonly List<string> drawn = new List<string>();
+
+		public static IEnumerable<GameObject> Objects()
+		{
+			// Root objects first, then their children, in creation order.
+			List<GameObject> roots = scene.Where(g => !g.destroyed && g.transform.parent == null).ToList();
+			foreach (GameObject r in roots) yield return r;
+			foreach (GameObject r in roots) foreach (GameObject c in Descendants(r)) yield return c;
+		}
+		static IEnumerable<GameObject> Descendants(GameObject go)
+		{
+			foreach (Transform t in go.transform.children.ToArray())
+			{
+				if (t.destroyed) continue;
+				yield return t.gameObject;
+				foreach (GameObject d in Descendants(t.gameObject)) yield return d;
+			}
+		}
+		static IEnumerable<GameObject> Tree(GameObject go) { return new[] { go }.Concat(Descendants(go)); }
+
+		internal static void Register(GameObject go) { scene.Add(go); }
+		internal static void Added(Component c)
+		{
+			if (!loading && c.owner.activeInHierarchy && !c.owner.isPrefab) Awake(c);
+		}
+		internal static void AwakeTree(GameObject go)
+		{
+			if (loading || go.isPrefab || !go.activeInHierarchy) return;
+			foreach (GameObject g in Tree(go)) if (g.activeInHierarchy) foreach (Component c in g.components.ToArray()) Awake(c);
+		}
+		static void Awake(Component c)
+		{
+			MonoBehaviour m = c as MonoBehaviour;
+			if (m == null || m.awoken) return;
+			m.awoken = true;
+			Call(m, "Awake", null);
+		}
+
+		/// <summary>Turns an object and its children into a prefab original: out of the scene, never found or updated.</summary>
+		public static GameObject Prefab(GameObject go)
+		{
+			foreach (GameObject g in Tree(go)) { g.isPrefab = true; scene.Remove(g); }
+			return go;
+		}
+
+		/// <summary>Clears the scene (but what DontDestroyOnLoad kept), builds the new one, then wakes every component.</summary>
+		public static void LoadScene(Action build)
+		{
+			foreach (GameObject g in scene.ToArray()) if (!kept.Contains(g)) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
+			scene.RemoveAll(g => g.destroyed);
+			coroutines.RemoveAll(c => c.owner.destroyed);
+			pendingDestroys.Clear();
+			loading = true;
+			try { build(); }
+			finally { loading = false; }
+			foreach (GameObject g in Objects().ToList()) if (g.activeInHierarchy) foreach (Component c in g.components.ToArray()) Awake(c);
+		}
+
+		internal static void KeepOnLoad(Object o)
+		{
+			GameObject go = o is Component ? ((Component)o).gameObject : o as GameObject;
+			if (go != null) kept.Add(go.transform.root.gameObject);
+		}
+
+		public static GameObject Find(string name)
+		{
+			if (name.StartsWith("/"))
+			{
+				string[] parts = name.Substring(1).Split(new[] { '/' }, 2);
+				foreach (GameObject r in scene)
+					if (!r.destroyed && r.transform.parent == null && r.name == parts[0] && r.activeSelf)
+					{
+						if (parts.Length == 1) return r;
+						Transform t = r.transform.Find(parts[1]);
+						if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+					}
+				return null;
+			}
+			if (name.Contains("/"))
+			{
+				foreach (GameObject g in Objects())
+				{
+					if (!g.activeInHierarchy) continue;
+					Transform t = g.transform.Find(name);
+					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+				}
+				return null;
+			}
+			foreach (GameObject g in Objects()) if (g.name == name && g.activeInHierarchy) return g;
+			return null;
+		}
+
+		// ---- Instantiate ----
+		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		{
+			GameObject src = original is Component ? ((Component)original).gameObject : (GameObject)original;
+			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
+			bool wasLoading = loading;
+			loading = true;
+			GameObject copy;
+			try
+			{
+				copy = CopyTree(src, null, map);
+				foreach (KeyValuePair<Object, Object> pair in map.ToList())
+					if (pair.Key is Component && !(pair.Key is Transform)) CopyFields((Component)pair.Key, (Component)pair.Value, map);
+			}
+			finally { loading = wasLoading; }
+			copy.name = src.name + "(Clone)";
+			if (position.HasValue) copy.transform.position = position.Value;
+			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+			AwakeTree(copy);
+			return original is Component ? map[original] : copy;
+		}
+		static GameObject CopyTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
+		{
+			GameObject go = new GameObject(src.name);
+			go.tag = src.tag; go.layer = src.layer;
+			if (!src.activeSelf) go.SetActive(false);
+			map[src] = go;
+			Transform st = src.transform, t = go.transform;
+			map[st] = t;
+			if (parent != null) t.SetParentLocal(parent);
+			t.localPosition = st.localPosition; t.localRotation = st.localRotation; t.localScale = st.localScale;
+			foreach (Component c in src.components)
+			{
+				if (c is Transform) continue;
+				Component n = (Component)Activator.CreateInstance(c.GetType(), true);
+				n.owner = go;
+				go.components.Add(n);
+				map[c] = n;
+			}
+			foreach (Transform child in st.children) CopyTree(child.gameObject, t, map);
+			return go;
+		}
+		static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
+		{
+			for (Type type = from.GetType(); type != null && type != typeof(Object); type = type.BaseType)
+				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (f.Name == "owner" || f.Name == "awoken" || f.Name == "started") continue;
+					f.SetValue(to, Remap(f.GetValue(from), map));
+				}
+		}
+		static object Remap(object value, Dictionary<Object, Object> map)
+		{
+			Object o = value as Object;
+			if (!ReferenceEquals(o, null)) { Object m; return map.TryGetValue(o, out m) ? m : o; }
+			Array a = value as Array;
+			if (a != null)
+			{
+				Array n = (Array)a.Clone();
+				if (typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
+					for (int i = 0; i < n.Length; i++) n.SetValue(Remap(n.GetValue(i), map), i);
+				return n;
+			}
+			IList list = value as IList;
+			if (list != null && value.GetType().IsGenericType)
+			{
+				IList n = (IList)Activator.CreateInstance(value.GetType());
+				foreach (object e in list) n.Add(Remap(e, map));
+				return n;
+			}
+			return value;
+		}
+
+		// ---- Destroy ----
+		internal static void Destroy(Object obj, float delay)
+		{
+			if (ReferenceEquals(obj, null) || obj.destroyed) return;
+			pendingDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
+		}
+		static void DestroyNow(Object obj)
+		{
+			if (obj.destroyed) return;
+			GameObject go = obj as GameObject;
+			if (go != null)
+			{
+				foreach (GameObject g in Tree(go).ToList())
+				{
+					g.destroyed = true;
+					foreach (Component c in g.components) c.destroyed = true;
+					scene.Remove(g);
+					kept.Remove(g);
+				}
+				if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
+			}
+			else
+			{
+				obj.destroyed = true;
+				Component c = obj as Component;
+				if (c != null) c.owner.components.Remove(c);
+			}
+		}
+
+		// ---- messages ----
+		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		internal static MethodInfo Method(Type type, string name)
+		{
+			string key = type.FullName + "." + name;
+			MethodInfo m;
+			if (methods.TryGetValue(key, out m)) return m;
+			for (Type t = type; t != null && m == null; t = t.BaseType)
+				m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name);
+			methods[key] = m;
+			return m;
+		}
+		internal static void Call(Component c, string name, object arg)
+		{
+			MethodInfo m = Method(c.GetType(), name);
+			if (m == null) return;
+			object[] args = m.GetParameters().Length == 0 ? null : new[] { arg };
+			object result;
+			try { result = m.Invoke(c, args); }
+			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+			if (result is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)result);
+		}
+
+		// ---- coroutines ----
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+		{
+			Coroutine co = new Coroutine { owner = owner };
+			co.stack.Push(routine);
+			coroutines.Add(co);
+			Advance(co);
+			return co;
+		}
+		internal static void StopCoroutines(MonoBehaviour owner) { foreach (Coroutine c in coroutines) if (c.owner == (Object)owner || ReferenceEquals(c.owner, owner)) c.done = true; }
+		static void Advance(Coroutine co)
+		{
+			while (co.stack.Count > 0)
+			{
+				IEnumerator top = co.stack.Peek();
+				if (!top.MoveNext()) { co.stack.Pop(); continue; }
+				object y = top.Current;
+				if (y is IEnumerator) { co.stack.Push((IEnumerator)y); continue; }
+				if (y is Coroutine) { co.waiting = y; return; }
+				co.waiting = y;
+				if (y is WaitForSeconds) co.wakeTime = Time.time + ((WaitForSeconds)y).seconds;
+				return;
+			}
+			co.done = true;
+		}
+		static void RunCoroutines(bool endOfFrame)
+		{
+			foreach (Coroutine co in coroutines.ToArray())
+			{
+				if (co.done) continue;
+				if (co.owner.destroyed || co.owner.gameObject.destroyed) { co.done = true; continue; }
+				if (!co.owner.gameObject.activeInHierarchy) continue;
+				object w = co.waiting;
+				bool ready = endOfFrame ? w is WaitForEndOfFrame
+					: w == null || (w is WaitForSeconds && Time.time >= co.wakeTime) || (w is Coroutine && ((Coroutine)w).done);
+				if (ready) Advance(co);
+			}
+			coroutines.RemoveAll(c => c.done);
+		}
+
+		// ---- player loop ----
+		static IEnumerable<MonoBehaviour> Live()
+		{
+			foreach (GameObject g in Objects().ToList())
+			{
+				if (g.destroyed || !g.activeInHierarchy) continue;
+				foreach (Component c in g.components.ToArray())
+				{
+					MonoBehaviour m = c as MonoBehaviour;
+					if (m != null && !m.destroyed && m.enabled && m.awoken) yield return m;
+				}
+			}
+		}
+		static void Broadcast(string message)
+		{
+			foreach (MonoBehaviour m in Live()) if (!m.destroyed && m.enabled && m.gameObject.activeInHierarchy) Call(m, message, null);
+		}
+
+		/// <summary>Runs one frame of the player loop.</summary>
+		public static void Step()
+		{
+			frameCount++;
+			Time.unscaled += frameLength;
+			Time.deltaTime = frameLength * Time.timeScale;
+			Time.time += Time.deltaTime;
+			Input.BeginFrame();
+			foreach (MonoBehaviour m in Live()) if (!m.started) { m.started = true; Call(m, "Start", null); }
+			fixedAccumulator += Time.deltaTime;
+			while (Time.fixedDeltaTime > 0 && fixedAccumulator >= Time.fixedDeltaTime)
+			{
+				fixedAccumulator -= Time.fixedDeltaTime;
+				Broadcast("FixedUpdate");
+				Physics.Step(Time.fixedDeltaTime);
+			}
+			Broadcast("Update");
+			RunCoroutines(false);
+			Broadcast("LateUpdate");
+			drawn.Clear();
+			GUI.BeginFrame();
+			Broadcast("OnGUI");
+			RunCoroutines(true);
+			foreach (KeyValuePair<Object, float> d in pendingDestroys.ToArray())
+				if (d.Value <= Time.time + 1e-4f) { pendingDestroys.Remove(d); DestroyNow(d.Key); }
+			Input.EndFrame();
+		}
+
+		/// <summary>Runs frames for the given seconds of game time.</summary>
+		public static void Run(float seconds)
+		{
+			int frames = Math.Max(1, (int)Math.Round(seconds / frameLength));
+			for (int i = 0; i < frames; i++) Step();
+		}
+	}
+
+	public static class Time
+	{
+		internal static float unscaled;
+		public static float time;
+		public static float deltaTime;
+		public static float fixedDeltaTime = 0.02f;
+		public static float timeScale = 1;
+		public static float realtimeSinceStartup { get { return unscaled; } }
+	}
+
+	public struct Touch
+	{
+		public int fingerId;
+		public Vector2 position;
+		public Vector2 deltaPosition;
+		public TouchPhase phase;
+	}
+
+	public static class Input
+	{
+		static bool pressed, wasPressed, pressQueued, releaseQueued;
+		static Vector2 pointer, lastPointer;
+		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysQueued = new HashSet<KeyCode>();
+		// Whether the device reports the pointer as a touch too (a phone), or only as a mouse (a web page).
+		public static bool touchSupported = true;
+
+		/// <summary>The host's pointer: press, move and release.</summary>
+		public static void Press(Vector2 at) { pointer = at; pressQueued = true; }
+		public static void Move(Vector2 at) { pointer = at; }
+		public static void Release() { releaseQueued = true; }
+		public static void Key(KeyCode key) { keysQueued.Add(key); }
+
+		static bool down, up;
+		internal static void BeginFrame()
+		{
+			wasPressed = pressed;
+			down = up = false;
+			if (pressQueued) { pressed = true; down = true; pressQueued = false; }
+			else if (releaseQueued) { pressed = false; up = wasPressed; releaseQueued = false; }
+			keysDown.UnionWith(keysQueued); keysQueued.Clear();
+		}
+		internal static void EndFrame()
+		{
+			lastPointer = pointer;
+			keysDown.Clear();
+		}
+
+		public static Vector3 mousePosition { get { return pointer; } }
+		public static bool GetMouseButton(int button) { return button == 0 && pressed; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
+		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
+		public static int touchCount { get { return touchSupported && (pressed || up) ? 1 : 0; } }
+		public static Touch GetTouch(int index)
+		{
+			if (index != 0 || touchCount == 0) throw new ArgumentException("Index out of bounds.");
+			TouchPhase phase = down ? TouchPhase.Began : up ? TouchPhase.Ended
+				: pointer.x != lastPointer.x || pointer.y != lastPointer.y ? TouchPhase.Moved : TouchPhase.Stationary;
+			return new Touch { position = pointer, deltaPosition = down ? Vector2.zero : pointer - lastPointer, phase = phase };
+		}
+	}
+
+	public static class Screen
+	{
+		public static int width = 1024;
+		public static int height = 768;
+	}
+
+	public static class Application
+	{
+		public static RuntimePlatform platform = RuntimePlatform.IPhonePlayer;
+		public static int targetFrameRate = -1;
+		public static bool isWebPlayer { get { return platform == RuntimePlatform.OSXWebPlayer || platform == RuntimePlatform.WindowsWebPlayer; } }
+		public static void ExternalEval(string script) { Debug.Log("[page] eval: " + script); }
+		public static void ExternalCall(string functionName, params object[] args)
+		{
+			Debug.Log("[page] call " + functionName + "(" + string.Join(", ", args.Select(a => Convert.ToString(a))) + ")");
+		}
+	}
+
+	public static class PlayerPrefs
+	{
+		static readonly Dictionary<string, string> values = new Dictionary<string, string>();
+		static string path;
+
+		/// <summary>Keeps the saved data in a file: reads it now and writes each change through to it.</summary>
+		public static void UseFile(string file)
+		{
+			path = file;
+			values.Clear();
+			if (file != null && File.Exists(file))
+				foreach (string line in File.ReadAllLines(file))
+				{
+					int tab = line.IndexOf('\t');
+					if (tab > 0) values[Unescape(line.Substring(0, tab))] = Unescape(line.Substring(tab + 1));
+				}
+		}
+		static string Escape(string s) { return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n"); }
+		static string Unescape(string s) { return s.Replace("\\n", "\n").Replace("\\t", "\t").Replace("\\\\", "\\"); }
+		public static string GetString(string key) { return GetString(key, ""); }
+		public static string GetString(string key, string defaultValue) { string v; return values.TryGetValue(key, out v) ? v : defaultValue; }
+		public static void SetString(string key, string value)
+		{
+			values[key] = value;
+			if (path != null) File.WriteAllLines(path, values.Select(p => Escape(p.Key) + "\t" + Escape(p.Value)));
+		}
+		public static bool HasKey(string key) { return values.ContainsKey(key); }
+	}
+
+	public static class Debug
+	{
+		public static Action<string> output = Console.WriteLine;
+		public static void Log(object message) { output(message == null ? "Null" : message.ToString()); }
+	}
+
+	public static class QualitySettings
+	{
+		public static int level;
+		public static int pixelLightCount, masterTextureLimit, antiAliasing, vSyncCount;
+		public static AnisotropicFiltering anisotropicFiltering;
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
+		public static int GetQualityLevel() { return level; }
+	}
+
+	public static class AudioListener
+	{
+		public static float volume = 1;
+	}
+
+	public class AudioClip : Object
+	{
+		public AudioClip(string name) { this.name = name; }
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { PlayClipAtPoint(clip, position, 1); }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
+		{
+			if (AudioListener.volume > 0 && clip != null) Debug.Log("[sound] " + clip.name);
+		}
+	}
+
+	public class Animation : Behaviour
+	{
+		public string playing;
+		public bool Play(string animation) { playing = animation; return true; }
+		public bool Play() { return true; }
+	}
+}

@@ -1,0 +1,207 @@
+// Stand-in for the Unity engine: a small physics. Rigid bodies move under gravity in fixed steps;
+// sphere and box colliders (axis-aligned) report trigger entries and collisions found along the
+// whole path of a step, and raycasts hit them.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity;
+		public Vector3 angularVelocity;
+		public float mass = 1;
+		public bool useGravity = true;
+		public bool isKinematic;
+		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
+		public void AddForce(Vector3 force, ForceMode mode)
+		{
+			switch (mode)
+			{
+				case ForceMode.Force: velocity += force * Time.fixedDeltaTime / mass; break;
+				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
+				case ForceMode.Impulse: velocity += force / mass; break;
+				default: velocity += force; break;
+			}
+		}
+		public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
+		public void AddTorque(Vector3 torque, ForceMode mode) { angularVelocity += mode == ForceMode.Force ? torque * Time.fixedDeltaTime / mass : torque; }
+	}
+
+	public abstract class Collider : Component
+	{
+		bool isEnabled = true;
+		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
+		public bool isTrigger;
+		internal abstract Vector3 Extents { get; }
+		internal Vector3 Center { get { return transform.TransformPoint(LocalCenter); } }
+		internal abstract Vector3 LocalCenter { get; }
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 center = Vector3.zero;
+		public Vector3 size = Vector3.one;
+		internal override Vector3 LocalCenter { get { return center; } }
+		internal override Vector3 Extents
+		{
+			get { Vector3 s = Vector3.Scale(transform.lossyScale, size) * 0.5f; return new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z)); }
+		}
+	}
+
+	public class SphereCollider : Collider
+	{
+		public Vector3 center = Vector3.zero;
+		public float radius = 0.5f;
+		internal override Vector3 LocalCenter { get { return center; } }
+		internal float WorldRadius { get { Vector3 s = transform.lossyScale; return radius * Mathf.Max(Mathf.Abs(s.x), Mathf.Max(Mathf.Abs(s.y), Mathf.Abs(s.z))); } }
+		internal override Vector3 Extents { get { float r = WorldRadius; return new Vector3(r, r, r); } }
+	}
+
+	public struct ContactPoint
+	{
+		public Vector3 point;
+		public Vector3 normal;
+	}
+
+	public class Collision
+	{
+		public Collider collider;
+		public ContactPoint[] contacts;
+		public Vector3 relativeVelocity;
+		public GameObject gameObject { get { return collider.gameObject; } }
+		public Transform transform { get { return collider.transform; } }
+	}
+
+	public struct RaycastHit
+	{
+		public Collider collider;
+		public Vector3 point;
+		public Vector3 normal;
+		public float distance;
+		public Transform transform { get { return collider == null ? null : collider.transform; } }
+		public Rigidbody rigidbody { get { return collider == null ? null : collider.rigidbody; } }
+	}
+
+	public static class Physics
+	{
+		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+		static readonly HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
+
+		static IEnumerable<Collider> Colliders()
+		{
+			foreach (GameObject g in Engine.Objects())
+				if (g.activeInHierarchy)
+					foreach (Component c in g.components)
+						if (c is Collider && ((Collider)c).enabled && !c.destroyed) yield return (Collider)c;
+		}
+
+		// Where a segment from p along d (0..1) first enters the box [min,max]; -1 if it misses, 0 if it starts inside.
+		static float Enter(Vector3 p, Vector3 d, Vector3 min, Vector3 max, out Vector3 normal)
+		{
+			float tMin = 0, tMax = 1;
+			normal = Vector3.zero;
+			for (int i = 0; i < 3; i++)
+			{
+				if (Mathf.Abs(d[i]) < 1e-9f)
+				{
+					if (p[i] < min[i] || p[i] > max[i]) return -1;
+					continue;
+				}
+				float t1 = (min[i] - p[i]) / d[i], t2 = (max[i] - p[i]) / d[i];
+				Vector3 n = Vector3.zero; n[i] = -Math.Sign(d[i]);
+				if (t1 > t2) { float s = t1; t1 = t2; t2 = s; }
+				if (t1 > tMin) { tMin = t1; normal = n; }
+				if (t2 < tMax) tMax = t2;
+				if (tMin > tMax) return -1;
+			}
+			return tMin;
+		}
+
+		internal static void Step(float dt)
+		{
+			List<Collider> all = Colliders().ToList();
+			foreach (GameObject g in Engine.Objects().ToList())
+			{
+				Rigidbody body = g.rigidbody;
+				if (body == null || body.isKinematic || !g.activeInHierarchy) continue;
+				if (body.useGravity) body.velocity += gravity * dt;
+				Collider own = g.collider;
+				Vector3 start = g.transform.position, move = body.velocity * dt;
+				if (own == null || !own.enabled) { g.transform.position = start + move; continue; }
+				Vector3 ext = own.Extents, c0 = own.Center;
+				float travelled = 1;
+				Collider solid = null; Vector3 solidNormal = Vector3.zero;
+				List<KeyValuePair<float, Collider>> entered = new List<KeyValuePair<float, Collider>>();
+				HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
+				foreach (Collider other in all)
+				{
+					if (other.transform.root == g.transform.root || other.destroyed) continue;
+					Vector3 oc = other.Center, oe = other.Extents + ext;
+					Vector3 n;
+					float t = Enter(c0, move, oc - oe, oc + oe, out n);
+					if (t < 0) continue;
+					if (other.isTrigger) { entered.Add(new KeyValuePair<float, Collider>(t, other)); continue; }
+					if (t == 0 && Vector3.Dot(n, move) >= 0 && n != Vector3.zero) continue;
+					if (t == 0) { now.Add(Tuple.Create(own, other)); if (touching.Contains(Tuple.Create(own, other))) continue; }
+					if (t < travelled || solid == null) { travelled = t; solid = other; solidNormal = n; }
+				}
+				foreach (KeyValuePair<float, Collider> e in entered.OrderBy(e => e.Key))
+				{
+					if (e.Key > travelled) break;
+					Tuple<Collider, Collider> pair = Tuple.Create(own, e.Value);
+					now.Add(pair);
+					if (touching.Contains(pair)) continue;
+					g.SendMessage("OnTriggerEnter", e.Value);
+					if (e.Value.gameObject != null && !e.Value.destroyed) e.Value.gameObject.SendMessage("OnTriggerEnter", own);
+				}
+				if (own.destroyed || g.destroyed) continue;
+				g.transform.position = start + move * travelled;
+				if (solid != null)
+				{
+					Tuple<Collider, Collider> pair = Tuple.Create(own, solid);
+					now.Add(pair);
+					Vector3 point = own.Center - solidNormal * ext.x;
+					Vector3 relative = body.velocity;
+					// Stops the motion into the surface.
+					if (solidNormal != Vector3.zero)
+					{
+						float into = Vector3.Dot(body.velocity, solidNormal);
+						if (into < 0) body.velocity -= solidNormal * into;
+					}
+					if (!touching.Contains(pair))
+					{
+						ContactPoint cp = new ContactPoint { point = point, normal = solidNormal };
+						g.SendMessage("OnCollisionEnter", new Collision { collider = solid, contacts = new[] { cp }, relativeVelocity = relative });
+						solid.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = own, contacts = new[] { new ContactPoint { point = point, normal = -solidNormal } }, relativeVelocity = -relative });
+					}
+				}
+				touching.RemoveWhere(p => p.Item1 == own);
+				touching.UnionWith(now);
+			}
+		}
+
+		public static bool Raycast(Vector3 origin, Vector3 direction) { RaycastHit h; return Raycast(origin, direction, out h, Mathf.Infinity); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Raycast(origin, direction, out hitInfo, Mathf.Infinity); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray.origin, ray.direction, out hitInfo, Mathf.Infinity); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
+		{
+			hitInfo = new RaycastHit();
+			Vector3 dir = direction.normalized;
+			if (dir == Vector3.zero) return false;
+			float reach = float.IsInfinity(maxDistance) ? 10000 : maxDistance, best = float.MaxValue;
+			foreach (Collider c in Colliders())
+			{
+				Vector3 cc = c.Center, e = c.Extents, n;
+				float t = Enter(origin, dir * reach, cc - e, cc + e, out n);
+				// A ray that starts inside a collider does not hit it, as in Unity.
+				if (t <= 0 || t * reach >= best) continue;
+				best = t * reach;
+				hitInfo = new RaycastHit { collider = c, point = origin + dir * best, normal = n, distance = best };
+			}
+			return hitInfo.collider != null;
+		}
+	}
+}
