@@ -66,6 +66,20 @@ namespace UnityEngine
 			return go;
 		}
 
+		/// <summary>A new start of the program: nothing kept, time and input back to zero, then the scene.</summary>
+		public static void Start(Action build)
+		{
+			kept.Clear();
+			coroutines.Clear();
+			exceptions.Clear();
+			frameCount = 0;
+			fixedAccumulator = 0;
+			Time.time = Time.unscaled = Time.deltaTime = 0;
+			Time.timeScale = 1;
+			Input.Reset();
+			LoadScene(build);
+		}
+
 		/// <summary>Clears the scene (but what DontDestroyOnLoad kept), builds the new one, then wakes every component.</summary>
 		public static void LoadScene(Action build)
 		{
@@ -125,7 +139,7 @@ namespace UnityEngine
 			{
 				copy = CopyTree(src, null, map);
 				foreach (KeyValuePair<Object, Object> pair in map.ToList())
-					if (pair.Key is Component && !(pair.Key is Transform)) CopyFields((Component)pair.Key, (Component)pair.Value, map);
+					if (pair.Key is Component && !(pair.Key is Transform)) CopyFields(pair.Key, pair.Value, map);
 			}
 			finally { loading = wasLoading; }
 			copy.name = src.name + "(Clone)";
@@ -155,25 +169,55 @@ namespace UnityEngine
 			foreach (Transform child in st.children) CopyTree(child.gameObject, t, map);
 			return go;
 		}
-		static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
+		// Unity keeps the fields it serializes: public ones and those marked [SerializeField].
+		internal static bool Serialized(FieldInfo f)
 		{
-			for (Type type = from.GetType(); type != null && type != typeof(Object); type = type.BaseType)
+			if (f.IsStatic || f.IsInitOnly || f.IsNotSerialized) return false;
+			return f.IsPublic || f.IsDefined(typeof(SerializeField), false) || f.DeclaringType.Assembly == typeof(Engine).Assembly;
+		}
+		static IEnumerable<FieldInfo> Fields(Type type, Type stop)
+		{
+			for (; type != null && type != stop && type != typeof(object); type = type.BaseType)
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (Serialized(f) && f.Name != "owner" && f.Name != "awoken" && f.Name != "started") yield return f;
+		}
+		static bool IsRecord(Type t) { return t.IsClass && t != typeof(string) && !typeof(Object).IsAssignableFrom(t) && t.IsDefined(typeof(SerializableAttribute), false); }
+
+		/// <summary>Gives a new component what Unity's serializer gives it: empty strings, arrays and lists, and a record in each record field.</summary>
+		internal static void SerializerDefaults(object target, int depth)
+		{
+			if (depth > 7) return;
+			foreach (FieldInfo f in Fields(target.GetType(), typeof(Object)))
+			{
+				if (f.GetValue(target) != null) continue;
+				Type t = f.FieldType;
+				if (t == typeof(string)) f.SetValue(target, "");
+				else if (t.IsArray) f.SetValue(target, Array.CreateInstance(t.GetElementType(), 0));
+				else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(t));
+				else if (IsRecord(t) && t.GetConstructor(Type.EmptyTypes) != null)
 				{
-					if (f.Name == "owner" || f.Name == "awoken" || f.Name == "started") continue;
-					f.SetValue(to, Remap(f.GetValue(from), map));
+					object record = Activator.CreateInstance(t);
+					SerializerDefaults(record, depth + 1);
+					f.SetValue(target, record);
 				}
+			}
+		}
+
+		static void CopyFields(object from, object to, Dictionary<Object, Object> map)
+		{
+			foreach (FieldInfo f in Fields(from.GetType(), typeof(Object)))
+				f.SetValue(to, Remap(f.GetValue(from), map));
 		}
 		static object Remap(object value, Dictionary<Object, Object> map)
 		{
+			if (value == null) return null;
 			Object o = value as Object;
 			if (!ReferenceEquals(o, null)) { Object m; return map.TryGetValue(o, out m) ? m : o; }
 			Array a = value as Array;
 			if (a != null)
 			{
 				Array n = (Array)a.Clone();
-				if (typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
-					for (int i = 0; i < n.Length; i++) n.SetValue(Remap(n.GetValue(i), map), i);
+				for (int i = 0; i < n.Length; i++) n.SetValue(Remap(n.GetValue(i), map), i);
 				return n;
 			}
 			IList list = value as IList;
@@ -182,6 +226,12 @@ namespace UnityEngine
 				IList n = (IList)Activator.CreateInstance(value.GetType());
 				foreach (object e in list) n.Add(Remap(e, map));
 				return n;
+			}
+			if (IsRecord(value.GetType()))
+			{
+				object copy = Activator.CreateInstance(value.GetType(), true);
+				CopyFields(value, copy, map);
+				return copy;
 			}
 			return value;
 		}
@@ -234,7 +284,7 @@ namespace UnityEngine
 			object[] args = m.GetParameters().Length == 0 ? null : new[] { arg };
 			object result;
 			try { result = m.Invoke(c, args); }
-			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+			catch (TargetInvocationException e) { Report(e.InnerException); return; }
 			if (result is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)result);
 		}
 
@@ -248,12 +298,22 @@ namespace UnityEngine
 			return co;
 		}
 		internal static void StopCoroutines(MonoBehaviour owner) { foreach (Coroutine c in coroutines) if (c.owner == (Object)owner || ReferenceEquals(c.owner, owner)) c.done = true; }
+		// A script's exception is logged and the frame goes on, as in Unity.
+		public static readonly List<Exception> exceptions = new List<Exception>();
+		static void Report(Exception e)
+		{
+			exceptions.Add(e);
+			Debug.Log(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+		}
 		static void Advance(Coroutine co)
 		{
 			while (co.stack.Count > 0)
 			{
 				IEnumerator top = co.stack.Peek();
-				if (!top.MoveNext()) { co.stack.Pop(); continue; }
+				bool more;
+				try { more = top.MoveNext(); }
+				catch (Exception e) { Report(e); co.done = true; return; }
+				if (!more) { co.stack.Pop(); continue; }
 				object y = top.Current;
 				if (y is IEnumerator) { co.stack.Push((IEnumerator)y); continue; }
 				if (y is Coroutine) { co.waiting = y; return; }
@@ -287,9 +347,21 @@ namespace UnityEngine
 				foreach (Component c in g.components.ToArray())
 				{
 					MonoBehaviour m = c as MonoBehaviour;
-					if (m != null && !m.destroyed && m.enabled && m.awoken) yield return m;
+					if (m != null && !m.destroyed && m.enabled && m.awoken && m.started) yield return m;
 				}
 			}
+		}
+		static List<MonoBehaviour> Pending()
+		{
+			List<MonoBehaviour> list = new List<MonoBehaviour>();
+			foreach (GameObject g in Objects().ToList())
+				if (g.activeInHierarchy)
+					foreach (Component c in g.components.ToArray())
+					{
+						MonoBehaviour m = c as MonoBehaviour;
+						if (m != null && m.enabled && m.awoken && !m.started) list.Add(m);
+					}
+			return list;
 		}
 		static void Broadcast(string message)
 		{
@@ -304,9 +376,9 @@ namespace UnityEngine
 			Time.deltaTime = frameLength * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Input.BeginFrame();
-			foreach (MonoBehaviour m in Live()) if (!m.started) { m.started = true; Call(m, "Start", null); }
+			foreach (MonoBehaviour m in Pending()) { m.started = true; Call(m, "Start", null); }
 			fixedAccumulator += Time.deltaTime;
-			while (Time.fixedDeltaTime > 0 && fixedAccumulator >= Time.fixedDeltaTime)
+			while (Time.fixedDeltaTime > 0 && fixedAccumulator >= Time.fixedDeltaTime - 1e-5f)
 			{
 				fixedAccumulator -= Time.fixedDeltaTime;
 				Broadcast("FixedUpdate");
@@ -365,6 +437,11 @@ namespace UnityEngine
 		public static void Key(KeyCode key) { keysQueued.Add(key); }
 
 		static bool down, up;
+		internal static void Reset()
+		{
+			pressed = wasPressed = pressQueued = releaseQueued = down = up = false;
+			keysDown.Clear(); keysQueued.Clear();
+		}
 		internal static void BeginFrame()
 		{
 			wasPressed = pressed;

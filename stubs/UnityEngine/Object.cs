@@ -58,6 +58,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
+			Engine.SerializerDefaults(c, 0);
 			c.owner = this;
 			components.Add(c);
 			Engine.Added(c);
@@ -235,7 +236,8 @@ namespace UnityEngine
 		public Vector3 InverseTransformPoint(Vector3 p)
 		{
 			Vector3 l = Quaternion.Inverse(rotation) * (p - position), s = lossyScale;
-			return new Vector3(l.x / s.x, l.y / s.y, l.z / s.z);
+			// Under a zero scale every local point lands on the parent, so the local point is kept at zero.
+			return new Vector3(s.x == 0 ? 0 : l.x / s.x, s.y == 0 ? 0 : l.y / s.y, s.z == 0 ? 0 : l.z / s.z);
 		}
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 

@@ -34,6 +34,7 @@ namespace UnityEngine
 		bool isEnabled = true;
 		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
 		public bool isTrigger;
+		public PhysicMaterial material;
 		internal abstract Vector3 Extents { get; }
 		internal Vector3 Center { get { return transform.TransformPoint(LocalCenter); } }
 		internal abstract Vector3 LocalCenter { get; }
@@ -57,6 +58,11 @@ namespace UnityEngine
 		internal override Vector3 LocalCenter { get { return center; } }
 		internal float WorldRadius { get { Vector3 s = transform.lossyScale; return radius * Mathf.Max(Mathf.Abs(s.x), Mathf.Max(Mathf.Abs(s.y), Mathf.Abs(s.z))); } }
 		internal override Vector3 Extents { get { float r = WorldRadius; return new Vector3(r, r, r); } }
+	}
+
+	public class PhysicMaterial : Object
+	{
+		public float bounciness;
 	}
 
 	public struct ContactPoint
@@ -119,22 +125,58 @@ namespace UnityEngine
 			return tMin;
 		}
 
+		// Which way a point inside the box [min,max] is nearest to leaving it.
+		static Vector3 Outward(Vector3 p, Vector3 min, Vector3 max)
+		{
+			Vector3 n = Vector3.zero;
+			float best = float.MaxValue;
+			for (int i = 0; i < 3; i++)
+			{
+				float toMin = p[i] - min[i], toMax = max[i] - p[i];
+				if (toMin < best) { best = toMin; n = Vector3.zero; n[i] = -1; }
+				if (toMax < best) { best = toMax; n = Vector3.zero; n[i] = 1; }
+			}
+			return n;
+		}
+
+		static float Bounciness(Collider a, Collider b)
+		{
+			return ((a.material == null ? 0 : a.material.bounciness) + (b.material == null ? 0 : b.material.bounciness)) / 2;
+		}
+
 		internal static void Step(float dt)
 		{
 			List<Collider> all = Colliders().ToList();
 			foreach (GameObject g in Engine.Objects().ToList())
 			{
 				Rigidbody body = g.rigidbody;
-				if (body == null || body.isKinematic || !g.activeInHierarchy) continue;
+				if (body == null || body.isKinematic || !g.activeInHierarchy || g.destroyed) continue;
 				if (body.useGravity) body.velocity += gravity * dt;
 				Collider own = g.collider;
-				Vector3 start = g.transform.position, move = body.velocity * dt;
-				if (own == null || !own.enabled) { g.transform.position = start + move; continue; }
+				Vector3 start = g.transform.position;
+				if (own == null || !own.enabled) { g.transform.position = start + body.velocity * dt; continue; }
 				Vector3 ext = own.Extents, c0 = own.Center;
+				HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
+				List<Tuple<Collider, Vector3>> hits = new List<Tuple<Collider, Vector3>>();
+				// Resting contacts: a body touching a solid does not move into it.
+				foreach (Collider other in all)
+				{
+					if (other.isTrigger || other.transform.root == g.transform.root) continue;
+					Vector3 oc = other.Center, oe = other.Extents + ext + new Vector3(1e-3f, 1e-3f, 1e-3f);
+					if (c0.x < oc.x - oe.x || c0.x > oc.x + oe.x || c0.y < oc.y - oe.y || c0.y > oc.y + oe.y || c0.z < oc.z - oe.z || c0.z > oc.z + oe.z) continue;
+					Vector3 n = Outward(c0, oc - oe, oc + oe);
+					Tuple<Collider, Collider> pair = Tuple.Create(own, other);
+					now.Add(pair);
+					if (Vector3.Dot(body.velocity, n) < 0)
+					{
+						if (!touching.Contains(pair)) hits.Add(Tuple.Create(other, n));
+						else body.velocity -= n * Vector3.Dot(body.velocity, n);
+					}
+				}
+				Vector3 move = body.velocity * dt;
 				float travelled = 1;
 				Collider solid = null; Vector3 solidNormal = Vector3.zero;
 				List<KeyValuePair<float, Collider>> entered = new List<KeyValuePair<float, Collider>>();
-				HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 				foreach (Collider other in all)
 				{
 					if (other.transform.root == g.transform.root || other.destroyed) continue;
@@ -143,9 +185,8 @@ namespace UnityEngine
 					float t = Enter(c0, move, oc - oe, oc + oe, out n);
 					if (t < 0) continue;
 					if (other.isTrigger) { entered.Add(new KeyValuePair<float, Collider>(t, other)); continue; }
-					if (t == 0 && Vector3.Dot(n, move) >= 0 && n != Vector3.zero) continue;
-					if (t == 0) { now.Add(Tuple.Create(own, other)); if (touching.Contains(Tuple.Create(own, other))) continue; }
-					if (t < travelled || solid == null) { travelled = t; solid = other; solidNormal = n; }
+					if (now.Contains(Tuple.Create(own, other)) || n == Vector3.zero) continue;
+					if (t < travelled) { travelled = t; solid = other; solidNormal = n; }
 				}
 				foreach (KeyValuePair<float, Collider> e in entered.OrderBy(e => e.Key))
 				{
@@ -154,28 +195,20 @@ namespace UnityEngine
 					now.Add(pair);
 					if (touching.Contains(pair)) continue;
 					g.SendMessage("OnTriggerEnter", e.Value);
-					if (e.Value.gameObject != null && !e.Value.destroyed) e.Value.gameObject.SendMessage("OnTriggerEnter", own);
+					if (!e.Value.destroyed) e.Value.gameObject.SendMessage("OnTriggerEnter", own);
 				}
 				if (own.destroyed || g.destroyed) continue;
 				g.transform.position = start + move * travelled;
-				if (solid != null)
+				if (solid != null) { now.Add(Tuple.Create(own, solid)); hits.Add(Tuple.Create(solid, solidNormal)); }
+				foreach (Tuple<Collider, Vector3> hit in hits)
 				{
-					Tuple<Collider, Collider> pair = Tuple.Create(own, solid);
-					now.Add(pair);
-					Vector3 point = own.Center - solidNormal * ext.x;
-					Vector3 relative = body.velocity;
-					// Stops the motion into the surface.
-					if (solidNormal != Vector3.zero)
-					{
-						float into = Vector3.Dot(body.velocity, solidNormal);
-						if (into < 0) body.velocity -= solidNormal * into;
-					}
-					if (!touching.Contains(pair))
-					{
-						ContactPoint cp = new ContactPoint { point = point, normal = solidNormal };
-						g.SendMessage("OnCollisionEnter", new Collision { collider = solid, contacts = new[] { cp }, relativeVelocity = relative });
-						solid.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = own, contacts = new[] { new ContactPoint { point = point, normal = -solidNormal } }, relativeVelocity = -relative });
-					}
+					Vector3 n = hit.Item2, relative = body.velocity;
+					float into = Vector3.Dot(body.velocity, n);
+					// Stops the motion into the surface, or turns it back as far as the two materials bounce.
+					if (into < 0) body.velocity -= n * into * (1 + Bounciness(own, hit.Item1));
+					Vector3 point = own.Center - Vector3.Scale(n, ext);
+					g.SendMessage("OnCollisionEnter", new Collision { collider = hit.Item1, contacts = new[] { new ContactPoint { point = point, normal = n } }, relativeVelocity = relative });
+					if (!hit.Item1.destroyed) hit.Item1.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = own, contacts = new[] { new ContactPoint { point = point, normal = -n } }, relativeVelocity = -relative });
 				}
 				touching.RemoveWhere(p => p.Item1 == own);
 				touching.UnionWith(now);

@@ -30,7 +30,18 @@ namespace UnityEngine
 	{
 		bool isEnabled = true;
 		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
-		public Material material = new Material();
+		public Material sharedMaterial = new Material();
+		[NonSerialized] Material own;
+		// Each renderer gets its own copy of the shared material the first time it is asked, as in Unity.
+		public Material material
+		{
+			get
+			{
+				if (own == null) own = sharedMaterial = new Material { name = sharedMaterial.name, color = sharedMaterial.color, mainTexture = sharedMaterial.mainTexture };
+				return own;
+			}
+			set { own = sharedMaterial = value; }
+		}
 	}
 
 	public class Camera : Behaviour
@@ -114,12 +125,14 @@ namespace UnityEngine
 		public int fontSize;
 	}
 
+	[Serializable]
 	public class GUIStyleState
 	{
 		public Color textColor = Color.black;
 		public Texture2D background;
 	}
 
+	[Serializable]
 	public class GUIStyle
 	{
 		public Font font;
