@@ -69,6 +69,10 @@ public static class Program
 				break;
 			case "type":
 				GUI.Type(line.Substring(5));
+				for (int i = 0; i < 1000 && GUI.keysWaiting > 0; i++)
+				{
+					Engine.Step();
+				}
 				Engine.Step();
 				break;
 			case "wait":

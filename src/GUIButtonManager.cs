@@ -77,7 +77,7 @@ public class GUIButtonManager : MonoBehaviour
                 else
                 {
                     // The arrow buttons stay enabled so they can be tapped repeatedly.
-                    if (buttons[i].name != "leftClick" && buttons[i].name != "rightClick")
+                    if (buttons[i].name != "LeftClick" && buttons[i].name != "RightClick")
                     {
                         buttons[i].enabled = false;
                     }

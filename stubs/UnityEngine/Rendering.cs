@@ -163,8 +163,9 @@ namespace UnityEngine
 		static int controlId, focusedControl = -1;
 		static string typed = "";
 
-		/// <summary>The host types into the focused text field.</summary>
+		/// <summary>The host types into the focused text field, one key a frame.</summary>
 		public static void Type(string text) { typed += text; }
+		public static int keysWaiting { get { return focusedControl < 0 ? 0 : typed.Length; } }
 
 		internal static void BeginFrame() { controlId = 0; color = Color.white; }
 		static void Record(string text) { if (!string.IsNullOrEmpty(text)) Engine.drawn.Add(text); }
@@ -187,7 +188,7 @@ namespace UnityEngine
 				if (position.Contains(new Vector2(m.x, Screen.height - m.y))) { focusedControl = id; typed = ""; }
 				else if (focusedControl == id) focusedControl = -1;
 			}
-			if (focusedControl == id) { text += typed; typed = ""; }
+			if (focusedControl == id && typed.Length > 0) { text += typed[0]; typed = typed.Substring(1); }
 			if (maxLength >= 0 && text.Length > maxLength) text = text.Substring(0, maxLength);
 			Record("[field] " + text);
 			return text;
