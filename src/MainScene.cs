@@ -197,9 +197,9 @@ public static class MainScene
 		Box("base", pitch.transform, new Vector3(0, Ground - 0.5f, 0), new Vector3(400, 1, 400), false);
 		PhysicMaterial post = new PhysicMaterial();
 		post.bounciness = 1;
-		Box("Pole", pitch.transform, new Vector3(-3.6f, 0.2f, 0), new Vector3(0.2f, 1.8f, 0.2f), false).material = post;
-		Box("Pole", pitch.transform, new Vector3(3.6f, 0.2f, 0), new Vector3(0.2f, 1.8f, 0.2f), false).material = post;
-		Box("TopPole", pitch.transform, new Vector3(0, 1.0f, 0), new Vector3(7.4f, 0.2f, 0.2f), true);
+		Box("Pole", pitch.transform, new Vector3(-3.6f, 0.05f, 0), new Vector3(0.2f, 1.5f, 0.2f), false).material = post;
+		Box("Pole", pitch.transform, new Vector3(3.6f, 0.05f, 0), new Vector3(0.2f, 1.5f, 0.2f), false).material = post;
+		Box("TopPole", pitch.transform, new Vector3(0, 0.7f, 0), new Vector3(7.4f, 0.2f, 0.2f), true);
 		// Accuracy planes behind the line: the further from the middle, the more points; the top
 		// row is worth ten more than the bottom one.
 		float[] edges = { 0, 0.9f, 1.8f, 2.7f, 3.5f };
@@ -209,24 +209,24 @@ public static class MainScene
 			{
 				string tag = "Plane" + (30 + column * 20 + row * 10);
 				float x = (edges[column] + edges[column + 1]) / 2, width = edges[column + 1] - edges[column];
-				Vector3 size = new Vector3(width, 0.8f, 0.2f);
-				Box(tag, pitch.transform, new Vector3(-x, Ground + 0.4f + row * 0.8f, 0.4f), size, true);
-				Box(tag, pitch.transform, new Vector3(x, Ground + 0.4f + row * 0.8f, 0.4f), size, true);
+				Vector3 size = new Vector3(width, 0.65f, 0.2f);
+				Box(tag, pitch.transform, new Vector3(-x, Ground + 0.325f + row * 0.65f, 0.4f), size, true);
+				Box(tag, pitch.transform, new Vector3(x, Ground + 0.325f + row * 0.65f, 0.4f), size, true);
 			}
 		}
 		Box("MissedPlane", pitch.transform, new Vector3(-53.7f, 10, 0.4f), new Vector3(100, 40, 0.2f), true);
 		Box("MissedPlane", pitch.transform, new Vector3(53.7f, 10, 0.4f), new Vector3(100, 40, 0.2f), true);
-		Box("MissedPlane", pitch.transform, new Vector3(0, 15.6f, 0.4f), new Vector3(7.4f, 29, 0.2f), true);
-		Box("GoalPost", pitch.transform, new Vector3(0, 0.1f, 2.5f), new Vector3(7, 1.6f, 0.6f), true);
+		Box("MissedPlane", pitch.transform, new Vector3(0, 15.4f, 0.4f), new Vector3(7.4f, 29.2f, 0.2f), true);
+		Box("GoalPost", pitch.transform, new Vector3(0, -0.05f, 2.5f), new Vector3(7, 1.3f, 0.6f), true);
 		// The keeper's dive zones, seen by the ball's look-ahead ray.
 		Box("leftcollider", pitch.transform, new Vector3(-2.3f, 0.15f, -5), new Vector3(2.4f, 1.7f, 0.2f), true);
 		Box("middleCollider", pitch.transform, new Vector3(0, 0.15f, -5), new Vector3(2.2f, 1.7f, 0.2f), true);
 		Box("rightcollider", pitch.transform, new Vector3(2.3f, 0.15f, -5), new Vector3(2.4f, 1.7f, 0.2f), true);
 
-		world.net = Obj("Net", null, new Vector3(0, 0.1f, 3));
+		world.net = Obj("Net", null, new Vector3(0, 0.05f, 3));
 		world.net.tag = "footballNet";
 		world.net.AddComponent<Animation>();
-		world.net.AddComponent<BoxCollider>().size = new Vector3(7.4f, 1.8f, 0.2f);
+		world.net.AddComponent<BoxCollider>().size = new Vector3(7.4f, 1.5f, 0.2f);
 		Obj("football shadow", null, new Vector3(0, Ground, 0));
 
 		// The kicker's camera; the ball is made in front of it, so it moves with the camera.
@@ -287,7 +287,7 @@ public static class MainScene
 	{
 		GameObject ball = new GameObject(name);
 		Rigidbody body = ball.AddComponent<Rigidbody>();
-		body.mass = 1;
+		body.mass = 0.9f;
 		PhysicMaterial bounce = new PhysicMaterial();
 		bounce.bounciness = 0.6f;
 		SphereCollider sphere = ball.AddComponent<SphereCollider>();

@@ -82,6 +82,37 @@ static class Player
 		Shoot(Screen.width / 2 * (1 + nx) - BallOnScreen.x, up, settle);
 	}
 
+	public static bool Ended { get { return Shows("Home"); } }
+
+	/// <summary>A shot at a point, a tap to skip the camera's follow, then the next ball (or the end).</summary>
+	public static void Play(Vector3 at, float up = 210)
+	{
+		GameObject ball = Ball;
+		ShootAt(at, up);
+		Wait(1.7f);
+		NextBall(ball);
+	}
+
+	public static void NextBall(GameObject shot)
+	{
+		Device.Tap(new Vector2(700, 120));
+		for (int i = 0; i < 300 && (Ball == shot || !Camera.main) && !Ended; i++) Wait(0.1f);
+		Wait(0.2f);
+	}
+
+	// Where the posts stand, and a spot inside each corner of the goal.
+	public static readonly Vector3 LeftCorner = new Vector3(-2.2f, 0, 0), RightCorner = new Vector3(2.2f, 0, 0);
+	public static readonly Vector3 Wide = new Vector3(8, 0, 0), Post = new Vector3(3.6f, 0, 0), Keeper = new Vector3(0, 0, 0);
+
+	/// <summary>Saved data as a finished earlier run would have left it.</summary>
+	public static string SavedProfile(params string[] keysAndValues)
+	{
+		string save = NewSave();
+		Start(save);
+		for (int i = 0; i + 1 < keysAndValues.Length; i += 2) PlayerPrefs.SetString(keysAndValues[i], keysAndValues[i + 1]);
+		return save;
+	}
+
 	public static void StartMatch(string menu, string mode)
 	{
 		Click(menu);

@@ -10,18 +10,18 @@ public class Scratch
 	[Fact]
 	public void Explore()
 	{
-		Player.Start();
-		Player.StartMatch("Arcade", "Penalty");
-		for (int i = 0; i < 5; i++)
+		foreach (int m in new[] { 0, 1, 2, 3 })
+		foreach (string mode in new[] { "Penalty", "FreeKickAuto" })
+		foreach (float up in new[] { 210f, 320f })
 		{
-			GameObject target = ZoomingObject.instance.generatedObject;
-			o.WriteLine("ball " + Player.Ball.transform.position + " target " + (target == null ? "-" : target.transform.position.ToString()));
-			Player.ShootAt(target.transform.position, i == 4 ? 320 : 210);
-			for (int f = 0; f < 60; f++) { Player.Wait(1/60f); if (Player.Ball != null && f % 4 == 0) o.WriteLine("  " + Player.Ball.transform.position + " v " + Player.Ball.rigidbody.velocity + " t " + (target ? target.transform.position.ToString() : "gone")); }
+			Player.Start();
+			Player.StartMatch("Arcade", mode);
+			FlickHandler.instance.ballIndex = m;
+			Player.ShootAt(new Vector3(2.2f, 0, 0), up);
+			float y = float.NaN; Vector3 start = Player.Ball.transform.position;
+			for (int f = 0; f < 90 && Player.Ball != null; f++) { Player.Wait(1/60f); if (Player.Ball.transform.position.z > -0.3f && float.IsNaN(y)) y = Player.Ball.transform.position.y; }
 			GUIManager g = GUIManager.instance;
-			o.WriteLine("score " + g.score + " life " + g.life + " bonus " + g.Bonuspoint + " acc " + g.accuracyPoint + " ball " + Player.Ball.transform.position);
-			Player.Wait(8);
+			o.WriteLine(m + " " + mode + " up " + up + " from " + start + " y at goal " + y + " score " + g.score + " life " + g.life + " acc " + g.accuracyPoint + " miss " + g.missed);
 		}
-		foreach (string l in Player.log) if (!l.StartsWith("768") && !char.IsDigit(l[0])) o.WriteLine(l);
 	}
 }
