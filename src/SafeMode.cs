@@ -61,6 +61,7 @@ public class SafeMode : MonoBehaviour {
 		Destroy(footballsafeMode.gameObject);
 		Destroy(gm.generatedNet);
 		gm.GenerateFootball();
+		footballsafeMode = gm.soccer;
 		StartCoroutine(Delay(1.0f));
 	}
 }

@@ -32,6 +32,11 @@ public static class SafeModeScene
 		levelManager.goalKeeperPos = world.goalKeeperPos;
 		world.gameController.AddComponent<GUIManager>().enabled = false;
 		world.mainCamera.AddComponent<FlickHandler>().tutorial = GameObject.Find("Tutorial");
+		// No menus here: the flick reads the kicker's camera script through the GUI manager,
+		// and that script stays off, so nobody can kick.
+		GuiEventManager events = new GameObject("GUI Manager").AddComponent<GuiEventManager>();
+		events.enabled = false;
+		events.cam = world.mainCamera.GetComponent<camera>();
 
 		GameObject safeMode = new GameObject("SafeMode");
 		SafeMode loop = safeMode.AddComponent<SafeMode>();
