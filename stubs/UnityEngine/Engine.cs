@@ -318,6 +318,7 @@ namespace UnityEngine
 				if (y is IEnumerator) { co.stack.Push((IEnumerator)y); continue; }
 				if (y is Coroutine) { co.waiting = y; return; }
 				co.waiting = y;
+				co.frame = frameCount;
 				if (y is WaitForSeconds) co.wakeTime = Time.time + ((WaitForSeconds)y).seconds;
 				return;
 			}
@@ -331,8 +332,9 @@ namespace UnityEngine
 				if (co.owner.destroyed || co.owner.gameObject.destroyed) { co.done = true; continue; }
 				if (!co.owner.gameObject.activeInHierarchy) continue;
 				object w = co.waiting;
+				// What waits for the end of the frame resumes in the frame it yielded; the rest no sooner than the next frame.
 				bool ready = endOfFrame ? w is WaitForEndOfFrame
-					: w == null || (w is WaitForSeconds && Time.time >= co.wakeTime) || (w is Coroutine && ((Coroutine)w).done);
+					: frameCount > co.frame && (w == null || (w is WaitForSeconds && Time.time >= co.wakeTime) || (w is Coroutine && ((Coroutine)w).done));
 				if (ready) Advance(co);
 			}
 			coroutines.RemoveAll(c => c.done);

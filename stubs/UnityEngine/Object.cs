@@ -143,6 +143,7 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal object waiting;
 		internal float wakeTime;
+		internal int frame;
 		internal bool done;
 	}
 
