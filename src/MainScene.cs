@@ -436,7 +436,7 @@ public static class MainScene
 			}
 		}
 		Button(regions, "ManualPlay", To(loading), true);
-		Button(regions, "Back", To(), true);
+		Button(regions, "Cancel", To(), true);
 
 		LoadingScreen bar = Gui("LoadingBar", loading.transform, 0.5f, 0.1f, 400, 20).gameObject.AddComponent<LoadingScreen>();
 		bar.isLodingBar = true;

@@ -105,6 +105,28 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void TheChosenBallSetsTheKickSpeed()
+	{
+		float[] speed = new float[4];
+		foreach (int ball in new[] { 0, 1, 3 })
+		{
+			Player.Start(Player.SavedProfile("lockBallTextureflag0", "1", "lockBallTextureflag2", "1"));
+			Player.StartMatch("career", "careerPlay");
+			if (ball > 0)
+			{
+				Player.Click("ChangeBall");
+				Device.Tap(Player.Ball.GetComponent<BallSelection>().texturePos[ball]);
+				Player.Wait(0.5f);
+			}
+			Vector2 from = Player.BallOnScreen;
+			Device.Drag(from, from + new Vector2(0, 210));
+			speed[ball] = Player.Ball.rigidbody.velocity.z;
+		}
+		Assert.True(speed[1] > speed[0] * 1.2f);
+		Assert.True(speed[3] < speed[0] * 0.9f);
+	}
+
+	[Fact]
 	public void AShortOrDownwardSwipeDoesNotKick()
 	{
 		foreach (bool web in new[] { false, true })
@@ -310,7 +332,7 @@ public class MatchTests
 		Assert.Equal(3, GUIManager.instance.life);
 		for (int i = 0; i < 3; i++) Player.Play(Player.Wide);
 		Player.Click("Continue", 0.2f);
-		Assert.Single(Player.log.Where(l => l == "[Bonjour] updateAchievement perfectshift"));
+		Assert.Single(Player.log, l => l == "[Bonjour] updateAchievement perfectshift");
 		Assert.Equal("0", PlayerPrefs.GetString("levelpopup1"));
 	}
 
@@ -352,8 +374,8 @@ public class MatchTests
 			Player.Play(shot % 2 == 0 ? Player.RightCorner : Player.LeftCorner);
 		}
 		Assert.Equal(12, GUIManager.instance.comboHit);
-		Assert.Single(Player.log.Where(l => l == "[Bonjour] updateAchievement combostar"));
-		Assert.Single(Player.log.Where(l => l == "[sound] achievement"));
+		Assert.Single(Player.log, l => l == "[Bonjour] updateAchievement combostar");
+		Assert.Single(Player.log, l => l == "[sound] achievement");
 	}
 
 	[Fact]

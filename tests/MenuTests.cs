@@ -50,6 +50,15 @@ public class MenuTests
 		Player.Click("Back");
 		Assert.True(Player.Shows("career"));
 		Assert.False(Player.Shows("Ball"));
+		Player.Click("Arcade");
+		Player.Click("FreeKickManual");
+		Assert.False(CameraRotation.instance.enabled);
+		Player.Click("Cancel");
+		Assert.True(Player.Shows("career"));
+		Assert.True(CameraRotation.instance.enabled);
+		Player.Click("Profile");
+		Player.Click("editCancel");
+		Assert.True(Player.Shows("career"));
 	}
 
 	[Fact]
@@ -163,6 +172,9 @@ public class MenuTests
 		Player.Start(save);
 		Assert.Equal("Ann", GameObject.Find("MenuText0").guiText.text);
 		Assert.Equal("menu level 2", Device.Find("LevelImage").texture.name);
+		Assert.Equal("menu level 2", Device.Find("XPLevel").texture.name);
+		Assert.Equal("menu level 3", Device.Find("XPNextLevel").texture.name);
+		Assert.Equal(0.36f * 300 * 2.4f, Device.Find("XPBar").pixelInset.width, 2);
 		Assert.Equal("badge 1", Device.Find("Badge").texture.name);
 		Player.Click("Statistics");
 		Assert.Equal("17", GameObject.Find("StatText7").guiText.text);
