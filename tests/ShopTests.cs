@@ -48,7 +48,7 @@ public class ShopTests
 			Player.Click(category);
 			string panel = category == "Opponents" ? "OpponentItems" : category + "Items";
 			Assert.True(GameObject.Find(panel + "(Clone)"));
-			Assert.Single(new[] { "StadiumItems", "WallItems", "AvatarItems", "OpponentItems", "BallItems" }.Where(p => GameObject.Find(p + "(Clone)")));
+			Assert.Single(new[] { "StadiumItems", "WallItems", "AvatarItems", "OpponentItems", "BallItems" }, p => GameObject.Find(p + "(Clone)"));
 		}
 		Player.Click("Wall");
 		Player.Click("Buy");
