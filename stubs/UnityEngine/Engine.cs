@@ -297,7 +297,6 @@ namespace UnityEngine
 			Advance(co);
 			return co;
 		}
-		internal static void StopCoroutines(MonoBehaviour owner) { foreach (Coroutine c in coroutines) if (c.owner == (Object)owner || ReferenceEquals(c.owner, owner)) c.done = true; }
 		// A script's exception is logged and the frame goes on, as in Unity.
 		public static readonly List<Exception> exceptions = new List<Exception>();
 		static void Report(Exception e)
@@ -418,9 +417,7 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
 	}
 
@@ -469,7 +466,7 @@ namespace UnityEngine
 			if (index != 0 || touchCount == 0) throw new ArgumentException("Index out of bounds.");
 			TouchPhase phase = down ? TouchPhase.Began : up ? TouchPhase.Ended
 				: pointer.x != lastPointer.x || pointer.y != lastPointer.y ? TouchPhase.Moved : TouchPhase.Stationary;
-			return new Touch { position = pointer, deltaPosition = down ? Vector2.zero : pointer - lastPointer, phase = phase };
+			return new Touch { position = pointer, phase = phase };
 		}
 	}
 
@@ -483,7 +480,6 @@ namespace UnityEngine
 	{
 		public static RuntimePlatform platform = RuntimePlatform.IPhonePlayer;
 		public static int targetFrameRate = -1;
-		public static bool isWebPlayer { get { return platform == RuntimePlatform.OSXWebPlayer || platform == RuntimePlatform.WindowsWebPlayer; } }
 		public static void ExternalEval(string script) { Debug.Log("[page] eval: " + script); }
 		public static void ExternalCall(string functionName, params object[] args)
 		{
@@ -517,7 +513,6 @@ namespace UnityEngine
 			values[key] = value;
 			if (path != null) File.WriteAllLines(path, values.Select(p => Escape(p.Key) + "\t" + Escape(p.Value)));
 		}
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
 	}
 
 	public static class Debug
@@ -532,7 +527,6 @@ namespace UnityEngine
 		public static int pixelLightCount, masterTextureLimit, antiAliasing, vSyncCount;
 		public static AnisotropicFiltering anisotropicFiltering;
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
-		public static int GetQualityLevel() { return level; }
 	}
 
 	public static class AudioListener

@@ -75,7 +75,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public ContactPoint[] contacts;
-		public Vector3 relativeVelocity;
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
 	}
@@ -202,13 +201,13 @@ namespace UnityEngine
 				if (solid != null) { now.Add(Tuple.Create(own, solid)); hits.Add(Tuple.Create(solid, solidNormal)); }
 				foreach (Tuple<Collider, Vector3> hit in hits)
 				{
-					Vector3 n = hit.Item2, relative = body.velocity;
+					Vector3 n = hit.Item2;
 					float into = Vector3.Dot(body.velocity, n);
 					// Stops the motion into the surface, or turns it back as far as the two materials bounce.
 					if (into < 0) body.velocity -= n * into * (1 + Bounciness(own, hit.Item1));
 					Vector3 point = own.Center - Vector3.Scale(n, ext);
-					g.SendMessage("OnCollisionEnter", new Collision { collider = hit.Item1, contacts = new[] { new ContactPoint { point = point, normal = n } }, relativeVelocity = relative });
-					if (!hit.Item1.destroyed) hit.Item1.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = own, contacts = new[] { new ContactPoint { point = point, normal = -n } }, relativeVelocity = -relative });
+					g.SendMessage("OnCollisionEnter", new Collision { collider = hit.Item1, contacts = new[] { new ContactPoint { point = point, normal = n } } });
+					if (!hit.Item1.destroyed) hit.Item1.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = own, contacts = new[] { new ContactPoint { point = point, normal = -n } } });
 				}
 				touching.RemoveWhere(p => p.Item1 == own);
 				touching.UnionWith(now);

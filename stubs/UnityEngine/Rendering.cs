@@ -48,8 +48,6 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000;
-		public float depth;
 		public Rect rect = new Rect(0, 0, 1, 1);
 
 		public static Camera main
@@ -94,7 +92,6 @@ namespace UnityEngine
 
 	public class GUIElement : Behaviour
 	{
-		public bool HitTest(Vector3 screenPosition) { return HitTest(screenPosition, null); }
 		public bool HitTest(Vector3 screenPosition, Camera camera) { return GetScreenRect(camera).Contains(screenPosition); }
 		public virtual Rect GetScreenRect(Camera camera) { return new Rect(0, 0, 0, 0); }
 	}
@@ -129,7 +126,6 @@ namespace UnityEngine
 	public class GUIStyleState
 	{
 		public Color textColor = Color.black;
-		public Texture2D background;
 	}
 
 	[Serializable]
@@ -147,9 +143,6 @@ namespace UnityEngine
 		public Font font;
 		public GUIStyle label = new GUIStyle();
 		public GUIStyle textField = new GUIStyle();
-		public GUIStyle button = new GUIStyle();
-		public GUIStyle box = new GUIStyle();
-		public GUIStyle window = new GUIStyle();
 	}
 
 	public class GUILayoutOption { }
@@ -159,7 +152,6 @@ namespace UnityEngine
 		public delegate void WindowFunction(int id);
 		public static Color color = Color.white;
 		public static GUISkin skin = new GUISkin();
-		public static int depth;
 		static int controlId, focusedControl = -1;
 		static string typed = "";
 
