@@ -53,8 +53,14 @@ public static class Program
 		switch (words[0])
 		{
 			case "click":
-				Vector2 at = words.Length == 3 && float.TryParse(words[1], out _) ? new Vector2(float.Parse(words[1]), float.Parse(words[2])) : Centre(line.Substring(6));
-				Device.Tap(at);
+				if (words.Length == 3 && float.TryParse(words[1], out _))
+				{
+					Device.Tap(new Vector2(float.Parse(words[1]), float.Parse(words[2])));
+				}
+				else
+				{
+					Device.Tap(line.Substring(6));
+				}
 				break;
 			case "drag":
 				List<Vector2> points = new List<Vector2>();
@@ -93,16 +99,5 @@ public static class Program
 			default:
 				throw new ArgumentException("unknown command " + words[0]);
 		}
-	}
-
-	static Vector2 Centre(string name)
-	{
-		GUITexture texture = Device.Find(name);
-		if (texture == null)
-		{
-			throw new ArgumentException("nothing named " + name + " on screen");
-		}
-		Rect rect = texture.GetScreenRect(Camera.main);
-		return new Vector2(rect.x + rect.width / 2, rect.y + rect.height / 2);
 	}
 }

@@ -47,10 +47,7 @@ static class Player
 
 	public static void Click(string name, float settle = 0.5f)
 	{
-		GUITexture texture = Device.Find(name);
-		if (texture == null) throw new System.InvalidOperationException(name + " is not on screen");
-		Rect r = texture.GetScreenRect(Camera.main);
-		Device.Tap(new Vector2(r.x + r.width / 2, r.y + r.height / 2));
+		Device.Tap(name);
 		Wait(settle);
 	}
 

@@ -15,6 +15,15 @@ namespace UnityEngine
 			Engine.Step();
 		}
 
+		/// <summary>A tap at the centre of the visible GUI texture of that name.</summary>
+		public static void Tap(string name)
+		{
+			GUITexture texture = Find(name);
+			if (texture == null) throw new System.ArgumentException("nothing named " + name + " on screen");
+			Rect r = texture.GetScreenRect(Camera.main);
+			Tap(new Vector2(r.x + r.width / 2, r.y + r.height / 2));
+		}
+
 		// Press at the first point, move through the others a tenth of a second apart, release.
 		public static void Drag(params Vector2[] points)
 		{

@@ -72,6 +72,7 @@ namespace UnityEngine
 			kept.Clear();
 			coroutines.Clear();
 			exceptions.Clear();
+			Physics.Reset();
 			frameCount = 0;
 			fixedAccumulator = 0;
 			Time.time = Time.unscaled = Time.deltaTime = 0;
@@ -151,7 +152,7 @@ namespace UnityEngine
 		static GameObject CopyTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
 		{
 			GameObject go = new GameObject(src.name);
-			go.tag = src.tag; go.layer = src.layer;
+			go.tag = src.tag;
 			if (!src.activeSelf) go.SetActive(false);
 			map[src] = go;
 			Transform st = src.transform, t = go.transform;
@@ -340,33 +341,20 @@ namespace UnityEngine
 		}
 
 		// ---- player loop ----
-		static IEnumerable<MonoBehaviour> Live()
+		// The enabled scripts of active objects that have had their Start (or are waiting for it),
+		// checked as each one's turn comes, since an earlier script may disable or destroy it.
+		static IEnumerable<MonoBehaviour> Live(bool started)
 		{
 			foreach (GameObject g in Objects().ToList())
-			{
-				if (g.destroyed || !g.activeInHierarchy) continue;
 				foreach (Component c in g.components.ToArray())
 				{
 					MonoBehaviour m = c as MonoBehaviour;
-					if (m != null && !m.destroyed && m.enabled && m.awoken && m.started) yield return m;
+					if (m != null && !m.destroyed && m.enabled && m.awoken && m.started == started && g.activeInHierarchy) yield return m;
 				}
-			}
-		}
-		static List<MonoBehaviour> Pending()
-		{
-			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach (GameObject g in Objects().ToList())
-				if (g.activeInHierarchy)
-					foreach (Component c in g.components.ToArray())
-					{
-						MonoBehaviour m = c as MonoBehaviour;
-						if (m != null && m.enabled && m.awoken && !m.started) list.Add(m);
-					}
-			return list;
 		}
 		static void Broadcast(string message)
 		{
-			foreach (MonoBehaviour m in Live()) if (!m.destroyed && m.enabled && m.gameObject.activeInHierarchy) Call(m, message, null);
+			foreach (MonoBehaviour m in Live(true)) Call(m, message, null);
 		}
 
 		/// <summary>Runs one frame of the player loop.</summary>
@@ -377,7 +365,7 @@ namespace UnityEngine
 			Time.deltaTime = frameLength * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Input.BeginFrame();
-			foreach (MonoBehaviour m in Pending()) { m.started = true; Call(m, "Start", null); }
+			foreach (MonoBehaviour m in Live(false).ToList()) { m.started = true; Call(m, "Start", null); }
 			fixedAccumulator += Time.deltaTime;
 			while (Time.fixedDeltaTime > 0 && fixedAccumulator >= Time.fixedDeltaTime - 1e-5f)
 			{
@@ -395,6 +383,7 @@ namespace UnityEngine
 			foreach (KeyValuePair<Object, float> d in pendingDestroys.ToArray())
 				if (d.Value <= Time.time + 1e-4f) { pendingDestroys.Remove(d); DestroyNow(d.Key); }
 			Input.EndFrame();
+			PlayerPrefs.Save();
 		}
 
 		/// <summary>Runs frames for the given seconds of game time.</summary>
@@ -491,12 +480,15 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, string> values = new Dictionary<string, string>();
 		static string path;
+		static bool changed;
 
-		/// <summary>Keeps the saved data in a file: reads it now and writes each change through to it.</summary>
+		/// <summary>Keeps the saved data in a file: what the last file had pending is written, then the new one is read.</summary>
 		public static void UseFile(string file)
 		{
+			Save();
 			path = file;
 			values.Clear();
+			changed = false;
 			if (file != null && File.Exists(file))
 				foreach (string line in File.ReadAllLines(file))
 				{
@@ -511,7 +503,13 @@ namespace UnityEngine
 		public static void SetString(string key, string value)
 		{
 			values[key] = value;
-			if (path != null) File.WriteAllLines(path, values.Select(p => Escape(p.Key) + "\t" + Escape(p.Value)));
+			changed = true;
+		}
+		// Writes what changed to the file; the engine calls it at the end of each frame.
+		public static void Save()
+		{
+			if (changed && path != null) File.WriteAllLines(path, values.Select(p => Escape(p.Key) + "\t" + Escape(p.Value)));
+			changed = false;
 		}
 	}
 
@@ -553,6 +551,5 @@ namespace UnityEngine
 	{
 		public string playing;
 		public bool Play(string animation) { playing = animation; return true; }
-		public bool Play() { return true; }
 	}
 }

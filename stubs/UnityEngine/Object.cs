@@ -38,7 +38,6 @@ namespace UnityEngine
 		internal bool isPrefab;
 		bool active = true;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)

@@ -75,24 +75,22 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public ContactPoint[] contacts;
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
 		public Vector3 point;
-		public Vector3 normal;
 		public float distance;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.rigidbody; } }
 	}
 
 	public static class Physics
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static readonly HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
+
+		internal static void Reset() { touching.Clear(); }
 
 		static IEnumerable<Collider> Colliders()
 		{
@@ -231,7 +229,7 @@ namespace UnityEngine
 				// A ray that starts inside a collider does not hit it, as in Unity.
 				if (t <= 0 || t * reach >= best) continue;
 				best = t * reach;
-				hitInfo = new RaycastHit { collider = c, point = origin + dir * best, normal = n, distance = best };
+				hitInfo = new RaycastHit { collider = c, point = origin + dir * best, distance = best };
 			}
 			return hitInfo.collider != null;
 		}
