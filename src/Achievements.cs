@@ -189,8 +189,7 @@ public class Achievements : MonoBehaviour {
 				Bonjour.updateAchievement("combostar");
 				comboHit10 = false;
 			}
-			// The flag is named comboHit20 but the threshold is 22 combo hits.
-			if(guiManager.comboHit >= 22 && comboHit20) {
+			if(guiManager.comboHit >= 20 && comboHit20) {
                 SoundManager.instance.achievmntSound();
                 comboClone = Instantiate(combohitPref, combohitPref.transform.position , Quaternion.identity) as GameObject;
 				GameObject.Find("combo").guiTexture.texture = combohitAchivmnt[1];

@@ -73,9 +73,7 @@ public class DataHandler : MonoBehaviour
 			GuiEventManager.instance.player.footpreference=UpdateDataInDevice("footpreference",GuiEventManager.instance.player.footpreference+string.Empty,true);
 	       	GuiEventManager.instance.player.playerCareerStatus.currentLevel=UpdateDataInDevice("currentLevel",GuiEventManager.instance.player.playerCareerStatus.currentLevel+string.Empty,true);
 			GuiEventManager.instance.player.playerCareerStatus.MatchedPlayed=int.Parse(UpdateDataInDevice("MatchedPlayed",GuiEventManager.instance.player.playerCareerStatus.MatchedPlayed+string.Empty,true));
-			// Passing false here writes the in-memory value instead of reading it, so loading
-			// overwrites the stored "currentgoal" rather than restoring it.
-			UpdateDataInDevice("currentgoal",GuiEventManager.instance.player.playerCareerStatus.currentgoal+string.Empty,false);
+			GuiEventManager.instance.player.playerCareerStatus.currentgoal=int.Parse(UpdateDataInDevice("currentgoal",GuiEventManager.instance.player.playerCareerStatus.currentgoal+string.Empty,true));
 			
 			GuiEventManager.instance.player.playerCareerStatus.goalsScored=int.Parse(UpdateDataInDevice("goalsScored",GuiEventManager.instance.player.playerCareerStatus.goalsScored+string.Empty,true));
 			GuiEventManager.instance.player.playerCareerStatus.goalsMissed=int.Parse(UpdateDataInDevice("goalsMissed",GuiEventManager.instance.player.playerCareerStatus.goalsMissed+string.Empty,true));
@@ -149,7 +147,7 @@ public class DataHandler : MonoBehaviour
 				guiManager.levelPop4=false;
 			
 			// Loop bounds here and in the save branch must match each other and fit the flag array
-			// lengths: 3 ball, 1 stadium, 6 wall, 6 avatar, 3 opponent.
+			// lengths: 3 ball, 2 stadium, 6 wall, 6 avatar, 3 opponent.
 			for(int i=0;i<3;i++)
 			{
 				if(UpdateDataInDevice("lockBallTextureflag"+i,string.Empty,true)=="1")
@@ -159,7 +157,7 @@ public class DataHandler : MonoBehaviour
 				else if(UpdateDataInDevice("lockBallTextureflag"+i,string.Empty,true)=="0")
 					guiEventManager.lockBallTextureflag[i]=false;
 			}
-			for(int i=0;i<1;i++)
+			for(int i=0;i<2;i++)
 			{
 				if(UpdateDataInDevice("lockStadiumTextureflag"+i,string.Empty,true)=="1")
 				{
@@ -284,7 +282,7 @@ public class DataHandler : MonoBehaviour
 				else
 					UpdateDataInDevice("lockBallTextureflag"+i,0+string.Empty,false);
 			}
-			for(int i=0;i<1;i++)
+			for(int i=0;i<2;i++)
 			{
 				if(guiEventManager.lockStadiumTextureflag[i]==true)
 				{

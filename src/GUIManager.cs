@@ -469,9 +469,7 @@ public class GUIManager : MonoBehaviour
 				
 				GuiEventManager.instance.player.playerCareerStatus.bonusHit = GuiEventManager.instance.player.playerCareerStatus.bonusHit + BonusHit;
 			
-				// The stored highest score has the current best added to it instead of being
-				// overwritten.
-				GuiEventManager.instance.player.playerMiscStatus.highestPenaltyScore = GuiEventManager.instance.player.playerMiscStatus.highestPenaltyScore + HighestScorPnalty;
+				GuiEventManager.instance.player.playerMiscStatus.highestPenaltyScore = Mathf.Max(GuiEventManager.instance.player.playerMiscStatus.highestPenaltyScore, HighestScorPnalty);
 				GuiEventManager.instance.player.playerMiscStatus.TotalPenaltyGoal = GuiEventManager.instance.player.playerMiscStatus.TotalPenaltyGoal + statpenaltyScore;
 
 			GuiEventManager.instance.player.playerMiscStatus.penaltiesMissed = PenaltyMissed;
@@ -526,8 +524,7 @@ public class GUIManager : MonoBehaviour
 				
 				GuiEventManager.instance.player.playerCareerStatus.coinsAvailable = NumberofCoins;
 						GuiEventManager.instance.player.playerCareerStatus.totalcoin = NumberofCoins;
-						// The free kick high score is accumulated the same way as the penalty one.
-						GuiEventManager.instance.player.playerMiscStatus.HighestfreekickScore = GuiEventManager.instance.player.playerMiscStatus.HighestfreekickScore + HighestScorfreKick;
+						GuiEventManager.instance.player.playerMiscStatus.HighestfreekickScore = Mathf.Max(GuiEventManager.instance.player.playerMiscStatus.HighestfreekickScore, HighestScorfreKick);
 						print(HighestScorfreKick);
 				GuiEventManager.instance.player.playerMiscStatus.freeKickScored = GuiEventManager.instance.player.playerMiscStatus.freeKickScored + stafreekikScore ;
 				

@@ -284,7 +284,8 @@ public class GuiEventManager : MonoBehaviour
 				   && name !="Ball" && name !="Stadium" && name !="Wall" && name !="Opponents" && name !="Avatar" && name != "Back"
 				   && name != "settingCancel" && name != "editCancel" && name != "Cancel" && name != "MoreCoin" && name != "Arcade"
 				   && name != "career" && name != "Pause" && name != "ManualPlay" && name != "Penalty"
-				   && name != "careerPlay" && name != "FreeKickManual" && name != "PracticeManual" && name != "Home" )
+				   && name != "careerPlay" && name != "FreeKickManual" && name != "PracticeManual" && name != "Home"
+				   && name != "ContinueGame" && name != "MysoccerBack" )
 					
 			{
 				previousPage.Add(prefabCreate[prefabCreate.Length-1]);
@@ -614,10 +615,6 @@ public class GuiEventManager : MonoBehaviour
 			{
 				
 				
-				isInAppProcessRunning = true;
-				
-				
-				
 				#region for Bonjour
 				
 				string title = null;
@@ -638,6 +635,7 @@ public class GuiEventManager : MonoBehaviour
 				}
 				if(Application.platform == RuntimePlatform.IPhonePlayer)
 				{
+					isInAppProcessRunning = true;
 					Bonjour.AddCoins(costindex,"Buy",title);
 				}
 				else if(Application.platform == RuntimePlatform.WindowsEditor)
@@ -940,7 +938,7 @@ public class GuiEventManager : MonoBehaviour
 			}
 			if(name == "Shop")
 			{
-				
+				ButtonName = null;
 				oldPrefab = Instantiate(ball,ball.transform.position,Quaternion.identity)as GameObject;
 				player.playerCareerStatus.totalcoin = guiManager.NumberofCoins;
 				costofItem = costofBalls;
@@ -1069,6 +1067,7 @@ public class GuiEventManager : MonoBehaviour
 			guiManager.extraCoins -= int.Parse(coinsNeed);
 			guiManager.UpdateNumberOfcoins();
 			player.playerCareerStatus.totalcoin = guiManager.NumberofCoins;
+			Destroy(oldItemDetails);
 			if(ButtonName == "Wall")
 			{
 				

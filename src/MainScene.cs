@@ -67,9 +67,7 @@ public static class MainScene
 
 	static GUIText Label(string name, Transform parent)
 	{
-		GUIText text = Obj(name, parent, Vector3.zero).AddComponent<GUIText>();
-		text.font = new Font("font");
-		return text;
+		return Obj(name, parent, Vector3.zero).AddComponent<GUIText>();
 	}
 
 	static GUIText[] Labels(string name, Transform parent, int count)
@@ -136,10 +134,10 @@ public static class MainScene
 		return Engine.Prefab(page);
 	}
 
-	static GameObject Sound(string name, AudioClip clip)
+	static GameObject Sound(string name)
 	{
 		GameObject go = new GameObject(name);
-		go.AddComponent<AudioSource>().clip = clip;
+		go.AddComponent<AudioSource>();
 		return Engine.Prefab(go);
 	}
 
@@ -177,7 +175,6 @@ public static class MainScene
 	internal static World BuildWorld()
 	{
 		World world = new World();
-		Physics.gravity = new Vector3(0, -9.81f, 0);
 		Time.fixedDeltaTime = 1 / 60f;
 
 		GameObject prefabs = new GameObject("Prefabs");
@@ -445,7 +442,7 @@ public static class MainScene
 		bar.displayTexture1 = Gui("LoadingTip", loading.transform, 0.7f, 0.3f, 200, 120);
 		bar.displayimage = Ts("loading picture ", 11);
 		bar.displayimage1 = Ts("loading tip ", 11);
-		bar.loadingtunePref = Sound("LoadingTune", new AudioClip("loading tune"));
+		bar.loadingtunePref = Sound("LoadingTune");
 		bar.deleteprefab = loading;
 
 		// The four gameplay pages: pause, the two animated bars, the ball changer, the lives and
@@ -543,7 +540,7 @@ public static class MainScene
 		MySoccerKit soccerKit = kit.AddComponent<MySoccerKit>();
 		soccerKit.balls = Ts("kit ball ", 4);
 		soccerKit.wallpapers = Ts("wallpaper ", 4);
-		soccerKit.stadiums = Ts("stadium ", 2);
+		soccerKit.stadiums = Ts("stadium ", 3);
 		soccerKit.opponents = Ts("opponent ", 4);
 		soccerKit.ball = new GUITexture[] { Locked("KitBall", kit.transform, 0.15f) };
 		soccerKit.wall = new GUITexture[] { Locked("KitWall", kit.transform, 0.38f) };
@@ -650,7 +647,7 @@ public static class MainScene
 		guiManager.hitPref = Popup("Hit", "level");
 		guiManager.hitPopUps = Ts("combo hit ", 5);
 		guiManager.highscorepref = Popup("HighScore", "HighScoreImage");
-		guiManager.gameovertunePref = Sound("GameOverTune", new AudioClip("game over tune"));
+		guiManager.gameovertunePref = Sound("GameOverTune");
 		guiManager.gameOvercareerPrefab = careerOver;
 		guiManager.gameOverPenaltyPrefb = penaltyOver;
 		guiManager.gameOverfreekikPrefb = freeKickOver;
@@ -706,8 +703,8 @@ public static class MainScene
 		events.lockOpponentTextureflag = new bool[3];
 		events.lockCoinTextureFlag = new bool[4];
 		events.isvolume = true;
-		events.bGMusicPref = Sound("BGMusic", sounds.mainBackgroundmusic);
-		events.crowdMusicPref = Sound("CrowdMusic", sounds.crowdambienceBGtune);
+		events.bGMusicPref = Sound("BGMusic");
+		events.crowdMusicPref = Sound("CrowdMusic");
 		events.previousPage.Add(mainMenu);
 		events.mainWallpaper = Gui("Wallpaper", null, 0.5f, 0.5f, 1024, 768).gameObject;
 		events.mainWallpaper.guiTexture.texture = events.walls[0];
@@ -749,8 +746,9 @@ public static class MainScene
 		Gui("Fade", null, 0.5f, 0.5f, 1024, 768).gameObject.AddComponent<FedInFedOut>().speed = 0.02f;
 	}
 
-	// A shop carousel: evenly spaced items, the middle slot at x 0.5, each item with its lock
-	// overlay as child 0.
+	// A shop carousel: evenly spaced items, the centre slot at x 0.575, between scrollTouch's
+	// guards (first item left of 0.55, last item right of 0.6), each item with its lock overlay
+	// as child 0.
 	static GameObject Items(string name, int count, bool isCoin)
 	{
 		GameObject panel = Page(name);
@@ -758,10 +756,10 @@ public static class MainScene
 		scroll.isCoin = isCoin;
 		scroll.guiTexture = new GUITexture[count];
 		scroll.elimentXpos = new float[count];
-		scroll.ScalPos = new Vector3(0.5f, 0.2f, 0);
+		scroll.ScalPos = new Vector3(0.575f, 0.2f, 0);
 		for (int i = 0; i < count; i++)
 		{
-			scroll.guiTexture[i] = Locked(name + " item " + i, panel.transform, 0.5f + 0.25f * i);
+			scroll.guiTexture[i] = Locked(name + " item " + i, panel.transform, 0.575f + 0.25f * i);
 		}
 		scroll.touchArea = Gui(name + " touch area", panel.transform, 0.5f, 0.2f, 1024, 200);
 		scroll.itemdesCription = Gui(name + " description", panel.transform, 0.5f, 0.38f, 300, 30);

@@ -176,9 +176,7 @@ public class TextureManager : MonoBehaviour {
 		}
 		if(istrophy)
 		{
-			// The top trophy starts at 80 here but at 100 in the menu branch, so a player at 80 to
-			// 99 sees trophy 4 in this spot and trophy 3 in the menu.
-			if(GuiEventManager.instance.player.playerCareerStatus.xpPercentage>=80)
+			if(GuiEventManager.instance.player.playerCareerStatus.xpPercentage>=100)
 			{
 				trophy.texture=GuiEventManager.instance.levelTrophy[4];
 			}

@@ -59,9 +59,7 @@ public class scrollTouch : MonoBehaviour
 		float d = this.guiTexture[0].transform.position.x - this.guiTexture[1].transform.position.x;
 		this.distcoveredInSwipe = Mathf.Abs(d);
 		this.isScale = true;
-		// The last item is skipped here, so it never gets its lock overlay hidden from
-		// curentLockTextureFlag.
-		for (int j = 0; j < this.guiTexture.Length - 1; j++)
+		for (int j = 0; j < this.guiTexture.Length; j++)
 		{
 			if (GuiEventManager.instance.curentLockTextureFlag[j])
 			{

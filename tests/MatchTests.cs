@@ -20,24 +20,24 @@ public class MatchTests
 			new { menu = "Arcade", mode = "FreeKickManual", lives = 4, manual = true } };
 		foreach (var m in modes)
 		{
-			Player.Start();
-			Player.Click(m.menu);
-			Player.Click(m.mode, m.manual ? 0.5f : 1);
+			Tester.Start();
+			Tester.Click(m.menu);
+			Tester.Click(m.mode, m.manual ? 0.5f : 1);
 			if (m.manual)
 			{
 				Device.Tap(new Vector2(512, 40));
-				Player.Click("ManualPlay", 1);
+				Tester.Click("ManualPlay", 1);
 			}
-			Assert.False(Player.Shows("TaptoPlay"));
-			Player.Wait(1.5f);
-			Player.Click("TaptoPlay", 1);
+			Assert.False(Tester.Shows("TaptoPlay"));
+			Tester.Wait(1.5f);
+			Tester.Click("TaptoPlay", 1);
 			Assert.Equal(m.lives, GUIManager.instance.life);
 			Vector3 spot = Kicker.position;
 			if (m.mode == "Penalty")
 			{
 				Assert.Equal(new Vector3(0.25f, 0.5f, -26), spot);
 				float x = ZoomingObject.instance.generatedObject.transform.position.x;
-				Player.Wait(0.5f);
+				Tester.Wait(0.5f);
 				Assert.NotEqual(x, ZoomingObject.instance.generatedObject.transform.position.x);
 			}
 			else if (m.manual)
@@ -53,25 +53,29 @@ public class MatchTests
 			Vector3 toKeeper = GameObject.Find("GoalkeeperPos").transform.position - spot;
 			Assert.True(Vector3.Angle(Kicker.forward, toKeeper) < 0.5f);
 			Assert.Equal(Kicker.eulerAngles.y, Goalkeeper.instance.transform.eulerAngles.y, 2);
-			Assert.Equal("Football", Player.Ball.name);
+			Assert.Equal("Football", Tester.Ball.name);
 			bool practice = m.mode == "careerAuto" || m.mode == "PracticeManual";
-			Assert.True(Player.Ball.GetComponent(practice ? typeof(FootballPractice) : typeof(Football)));
+			Assert.True(Tester.Ball.GetComponent(practice ? typeof(FootballPractice) : typeof(Football)));
 		}
 	}
 
 	[Fact]
-	public void DefendersStandBetweenKeeperAndBallAtTheSemiProAndProTiers()
+	public void DefendersStandBetweenKeeperAndBallAtTheSemiProAndProTiersAndBlockTheShot()
 	{
-		foreach (int tier in new[] { 30000, 80000 })
+		foreach (int tier in new[] { 80000, 30000 })
 		{
-			string save = Player.SavedProfile("totalXp;", tier.ToString());
-			Player.Start(save);
-			Player.StartMatch("career", "careerPlay");
-			Player.Play(Player.Wide);
-			Vector3 ball = Player.Ball.transform.position, keeper = Goalkeeper.instance.transform.position;
+			string save = Tester.SavedProfile("totalXp;", tier.ToString());
+			Tester.Start(save);
+			Tester.StartMatch("career", "careerPlay");
+			Tester.Play(Tester.Wide);
+			Vector3 ball = Tester.Ball.transform.position, keeper = Goalkeeper.instance.transform.position;
 			Assert.True(Between(GameObject.Find("AIF").transform.position, ball, keeper));
 			Assert.Equal(tier >= 80000, Between(GameObject.Find("AIS").transform.position, ball, keeper));
 		}
+		Tester.Play(GameObject.Find("AIF").transform.position);
+		Assert.Equal(1, GUIManager.instance.life);
+		Assert.Equal(2, GUIManager.instance.missed);
+		Assert.Equal(0, GUIManager.instance.score);
 	}
 
 	// Within a step and a half of the line from the ball to the keeper, and between them.
@@ -88,19 +92,19 @@ public class MatchTests
 	{
 		foreach (bool web in new[] { false, true })
 		{
-			Player.Start(web: web);
-			Player.StartMatch("career", "careerPlay");
-			Vector2 from = Player.BallOnScreen;
+			Tester.Start(web: web);
+			Tester.StartMatch("career", "careerPlay");
+			Vector2 from = Tester.BallOnScreen;
 			Vector2 up = from + new Vector2(0, 210);
 			Device.Drag(from, up, up);
-			float straight = Player.Ball.rigidbody.velocity.x;
-			Assert.True(Player.Ball.rigidbody.velocity.z > 20);
+			float straight = Tester.Ball.rigidbody.velocity.x;
+			Assert.True(Tester.Ball.rigidbody.velocity.z > 20);
 			Input.Press(up);
 			Input.Move(up + new Vector2(200, 0));
-			Player.Wait(0.2f);
+			Tester.Wait(0.2f);
 			Input.Release();
-			Player.Wait(0.1f);
-			Assert.True(Player.Ball.rigidbody.velocity.x > straight + 0.5f);
+			Tester.Wait(0.1f);
+			Assert.True(Tester.Ball.rigidbody.velocity.x > straight + 0.5f);
 		}
 	}
 
@@ -110,17 +114,17 @@ public class MatchTests
 		float[] speed = new float[4];
 		foreach (int ball in new[] { 0, 1, 3 })
 		{
-			Player.Start(Player.SavedProfile("lockBallTextureflag0", "1", "lockBallTextureflag2", "1"));
-			Player.StartMatch("career", "careerPlay");
+			Tester.Start(Tester.SavedProfile("lockBallTextureflag0", "1", "lockBallTextureflag2", "1"));
+			Tester.StartMatch("career", "careerPlay");
 			if (ball > 0)
 			{
-				Player.Click("ChangeBall");
-				Device.Tap(Player.Ball.GetComponent<BallSelection>().texturePos[ball]);
-				Player.Wait(0.5f);
+				Tester.Click("ChangeBall");
+				Device.Tap(Tester.Ball.GetComponent<BallSelection>().texturePos[ball]);
+				Tester.Wait(0.5f);
 			}
-			Vector2 from = Player.BallOnScreen;
+			Vector2 from = Tester.BallOnScreen;
 			Device.Drag(from, from + new Vector2(0, 210));
-			speed[ball] = Player.Ball.rigidbody.velocity.z;
+			speed[ball] = Tester.Ball.rigidbody.velocity.z;
 		}
 		Assert.True(speed[1] > speed[0] * 1.2f);
 		Assert.True(speed[3] < speed[0] * 0.9f);
@@ -131,87 +135,74 @@ public class MatchTests
 	{
 		foreach (bool web in new[] { false, true })
 		{
-			Player.Start(web: web);
-			Player.StartMatch("career", "careerPlay");
-			Vector2 from = Player.BallOnScreen;
+			Tester.Start(web: web);
+			Tester.StartMatch("career", "careerPlay");
+			Vector2 from = Tester.BallOnScreen;
 			Device.Drag(from, from + new Vector2(0, 20));
-			Player.Wait(0.3f);
+			Tester.Wait(0.3f);
 			Device.Drag(from, from + new Vector2(0, -150));
-			Player.Wait(0.3f);
-			Assert.True(Player.Ball.rigidbody.velocity.magnitude < 0.1f);
-			Assert.True(Player.Ball.transform.position.z < -20);
+			Tester.Wait(0.3f);
+			Assert.True(Tester.Ball.rigidbody.velocity.magnitude < 0.1f);
+			Assert.True(Tester.Ball.transform.position.z < -20);
 		}
 	}
 
 	[Fact]
 	public void AGoalCountsItsPlanesPointsAndAComboInTheCareer()
 	{
-		Player.Start();
-		Player.StartMatch("career", "careerPlay");
-		Player.Play(Player.RightCorner);
-		Player.Play(Player.LeftCorner);
+		Tester.Start();
+		Tester.StartMatch("career", "careerPlay");
+		Tester.Play(Tester.RightCorner);
+		Tester.Play(Tester.LeftCorner);
 		Assert.Equal(2, GUIManager.instance.score);
 		Assert.Equal(160, GUIManager.instance.accuracyPoint);
 		Assert.Equal(new[] { 80, 80 }, GameManager.instance.saveAccPoint);
 		Assert.Equal(2, GUIManager.instance.comboHit);
 		Assert.Equal(3, GUIManager.instance.life);
-		Assert.Contains("[sound] crowd goal cheers", Player.log);
+		Assert.Contains("[sound] crowd goal cheers", Tester.log);
 	}
 
 	[Fact]
 	public void WideBarPostAndKeeperEachCostALife()
 	{
-		Player.Start(Player.SavedProfile("lockBallTextureflag0", "1"));
-		Player.StartMatch("Arcade", "Penalty");
-		Player.Play(Player.Wide);
+		Tester.Start(Tester.SavedProfile("lockBallTextureflag0", "1"));
+		Tester.StartMatch("Arcade", "Penalty");
+		Tester.Play(Tester.Wide);
 		Assert.Equal(4, GUIManager.instance.life);
-		Player.Play(Player.Post);
+		Tester.Play(Tester.Post);
 		Assert.Equal(3, GUIManager.instance.life);
-		Assert.Contains("[sound] post deflection", Player.log);
-		Player.Play(Player.Keeper);
+		Assert.Contains("[sound] post deflection", Tester.log);
+		Tester.Play(Tester.Keeper);
 		Assert.Equal(2, GUIManager.instance.life);
-		Assert.Contains("collision missed", Player.log);
+		Assert.Contains("collision missed", Tester.log);
 		// Ball 1 flies higher and meets the bar.
-		Player.Click("ChangeBall", 0.5f);
-		Vector2 icon = Player.Ball.GetComponent<BallSelection>().texturePos[1];
+		Tester.Click("ChangeBall", 0.5f);
+		Vector2 icon = Tester.Ball.GetComponent<BallSelection>().texturePos[1];
 		Device.Tap(icon);
-		Player.Wait(0.5f);
+		Tester.Wait(0.5f);
 		Assert.Equal(1, FlickHandler.instance.ballIndex);
-		Player.Play(Player.RightCorner);
+		Tester.Play(Tester.RightCorner);
 		Assert.Equal(1, GUIManager.instance.life);
 		Assert.Equal(0, GUIManager.instance.score);
 		Assert.Equal(4, GUIManager.instance.missed);
 	}
 
 	[Fact]
-	public void ADefenderBlocksTheShot()
-	{
-		Player.Start(Player.SavedProfile("totalXp;", "30000"));
-		Player.StartMatch("career", "careerPlay");
-		Player.Play(Player.Wide);
-		Player.log.Clear();
-		Player.Play(GameObject.Find("AIF").transform.position);
-		Assert.Equal(1, GUIManager.instance.life);
-		Assert.Equal(2, GUIManager.instance.missed);
-		Assert.Equal(0, GUIManager.instance.score);
-	}
-
-	[Fact]
 	public void PenaltyTargetsGiveTheirBonusAndTheCentreALife()
 	{
-		Player.Start();
-		Player.StartMatch("Arcade", "Penalty");
-		Player.Play(Player.Wide);
+		Tester.Start();
+		Tester.StartMatch("Arcade", "Penalty");
+		Tester.Play(Tester.Wide);
 		int hits = 0;
 		for (int shot = 0; shot < 12 && hits == 0; shot++)
 		{
 			Transform target = ZoomingObject.instance.generatedObject.transform;
 			float x = target.position.x;
-			Player.Wait(1 / 60f);
+			Tester.Wait(1 / 60f);
 			float speed = (target.position.x - x) * 60;
 			Vector3 at = target.position + new Vector3(speed * 0.8f, 0, 0);
 			int life = GUIManager.instance.life, bonus = GUIManager.instance.Bonuspoint;
-			Player.Play(at);
+			Tester.Play(at);
 			hits = GUIManager.instance.BonusHit;
 			if (hits > 0)
 			{
@@ -226,10 +217,10 @@ public class MatchTests
 	[Fact]
 	public void PracticeCountsShotsAndGoalsWithoutLosingLives()
 	{
-		Player.Start();
-		Player.StartMatch("career", "careerAuto");
-		Player.Play(Player.RightCorner);
-		Player.Play(Player.Wide);
+		Tester.Start();
+		Tester.StartMatch("career", "careerAuto");
+		Tester.Play(Tester.RightCorner);
+		Tester.Play(Tester.Wide);
 		Assert.Equal(1, GUIManager.instance.practiceGoal);
 		Assert.Equal(2, GUIManager.instance.practiceShot);
 		Assert.Equal(1, GUIManager.instance.life);
@@ -239,32 +230,32 @@ public class MatchTests
 	[Fact]
 	public void TheCameraFollowsTheBallComesBackAndANewBallIsPlaced()
 	{
-		Player.Start();
-		Player.StartMatch("career", "careerPlay");
+		Tester.Start();
+		Tester.StartMatch("career", "careerPlay");
 		Camera kicker = Kicker.camera, follow = GameObject.Find("/Main Camera/Camera").camera;
-		GameObject first = Player.Ball;
-		Player.ShootAt(Player.RightCorner);
-		Player.Wait(0.5f);
+		GameObject first = Tester.Ball;
+		Tester.ShootAt(Tester.RightCorner);
+		Tester.Wait(0.5f);
 		Assert.True(follow.enabled);
 		Assert.False(kicker.enabled);
 		Assert.True(follow.transform.localPosition.magnitude > 1);
-		Player.Wait(15);
+		Tester.Wait(15);
 		Assert.True(kicker.enabled);
 		Assert.False(follow.enabled);
 		Assert.False(first);
 		Assert.Equal(Vector3.zero, follow.transform.localPosition);
-		Assert.True(Player.Ball.transform.position.z < -20);
+		Assert.True(Tester.Ball.transform.position.z < -20);
 		Assert.Equal(eFLICK_STATUS.Ildle, FlickHandler.instance.meFlickStatus);
 	}
 
 	[Fact]
 	public void ATapSkipsTheFollow()
 	{
-		Player.Start();
-		Player.StartMatch("career", "careerPlay");
-		GameObject first = Player.Ball;
-		Player.ShootAt(Player.RightCorner);
-		Player.Wait(1.7f);
+		Tester.Start();
+		Tester.StartMatch("career", "careerPlay");
+		GameObject first = Tester.Ball;
+		Tester.ShootAt(Tester.RightCorner);
+		Tester.Wait(1.7f);
 		Assert.True(GUIManager.instance.Taptoskip);
 		Device.Tap(new Vector2(700, 120));
 		Assert.False(first);
@@ -274,15 +265,15 @@ public class MatchTests
 	[Fact]
 	public void NoLivesLeftEndsTheMatchWithItsFiguresSaved()
 	{
-		Player.Start();
-		Player.StartMatch("career", "careerPlay");
-		Player.Play(Player.RightCorner);
-		Player.Play(Player.Wide);
-		Player.Play(Player.Wide);
-		Assert.False(Player.Ended);
-		Player.Play(Player.Wide);
-		Assert.True(Player.Ended);
-		Assert.True(Player.Shows("Continue"));
+		Tester.Start();
+		Tester.StartMatch("career", "careerPlay");
+		Tester.Play(Tester.RightCorner);
+		Tester.Play(Tester.Wide);
+		Tester.Play(Tester.Wide);
+		Assert.False(Tester.Ended);
+		Tester.Play(Tester.Wide);
+		Assert.True(Tester.Ended);
+		Assert.True(Tester.Shows("Continue"));
 		GUIManager g = GUIManager.instance;
 		LevelManager level = GameObject.Find("GameController").GetComponent<LevelManager>();
 		int xp = (int)((80 / 4 * 10) + 200 + (-level.Distance / 4 * 10));
@@ -299,40 +290,48 @@ public class MatchTests
 	[Fact]
 	public void FiftyGoalsEndTheMatch()
 	{
-		Player.Start();
-		Player.StartMatch("Arcade", "Penalty");
-		for (int shot = 0; GUIManager.instance.score < 50 && !Player.Ended; shot++)
+		Tester.Start();
+		Tester.StartMatch("Arcade", "Penalty");
+		for (int shot = 0; GUIManager.instance.score < 50 && !Tester.Ended; shot++)
 		{
-			Player.Play(shot % 2 == 0 ? Player.RightCorner : Player.LeftCorner);
+			Tester.Play(shot % 2 == 0 ? Tester.RightCorner : Tester.LeftCorner);
 		}
-		Player.Wait(1.5f);
+		Tester.Wait(1.5f);
 		Assert.Equal(50, GUIManager.instance.score);
-		Assert.True(Player.Shows("PenaltyContinue"));
-		Assert.Contains("[Bonjour] submitScore 0 " + GUIManager.instance.HighestScorPnalty, Player.log);
-		Assert.Contains("[Bonjour] updateAchievement penalizarrr", Player.log);
+		Assert.True(Tester.Shows("PenaltyContinue"));
+		Assert.Contains("[Bonjour] submitScore 0 " + GUIManager.instance.HighestScorPnalty, Tester.log);
+		Assert.Contains("[Bonjour] updateAchievement penalizarrr", Tester.log);
 	}
 
 	[Fact]
 	public void CrossingATierSwitchesTheAIAndPopsTheLevelUpOnce()
 	{
-		string save = Player.SavedProfile("totalXp;", "29900");
-		Player.Start(save);
-		Player.StartMatch("career", "careerPlay");
-		Player.Play(Player.RightCorner);
-		for (int i = 0; i < 3; i++) Player.Play(Player.Wide);
+		string save = Tester.SavedProfile("totalXp;", "29900");
+		Tester.Start(save);
+		Tester.StartMatch("career", "careerPlay");
+		// The goal's popup shows a picture and its points rise.
+		Tester.ShootAt(Tester.RightCorner);
+		Tester.Wait(0.9f);
+		Assert.StartsWith("goal ", Device.Find("GoalImage").texture.name);
+		Assert.Contains("80Bonus", Engine.drawn);
+		Tester.Wait(0.8f);
+		Tester.NextBall(null);
+		for (int i = 0; i < 3; i++) Tester.Play(Tester.Wide);
 		Assert.True(GUIManager.instance.TotalXP >= 30000);
 		Assert.True(GameManager.instance.SemiProAI);
 		LevelManager level = GameObject.Find("GameController").GetComponent<LevelManager>();
 		Assert.True(level.semiproRandom);
 		Assert.False(level.amateurRandom);
-		Player.Click("Continue", 0.2f);
+		Tester.Click("Continue", 0.2f);
 		Assert.Equal("level up 0", Device.Find("level").texture.name);
-		Player.Wait(2.5f);
-		Assert.Contains("[Bonjour] updateAchievement perfectshift", Player.log);
+		Tester.Click("level", 0.2f);
+		Assert.False(Tester.Shows("level"));
+		Tester.Wait(2.5f);
+		Assert.Contains("[Bonjour] updateAchievement perfectshift", Tester.log);
 		Assert.Equal(3, GUIManager.instance.life);
-		for (int i = 0; i < 3; i++) Player.Play(Player.Wide);
-		Player.Click("Continue", 0.2f);
-		Assert.Single(Player.log, l => l == "[Bonjour] updateAchievement perfectshift");
+		for (int i = 0; i < 3; i++) Tester.Play(Tester.Wide);
+		Tester.Click("Continue", 0.2f);
+		Assert.Single(Tester.log, l => l == "[Bonjour] updateAchievement perfectshift");
 		Assert.Equal("0", PlayerPrefs.GetString("levelpopup1"));
 	}
 
@@ -341,66 +340,77 @@ public class MatchTests
 	{
 		foreach (string mode in new[] { "Penalty", "FreeKickAuto" })
 		{
-			Player.Start();
-			Player.StartMatch("Arcade", mode);
-			while (!Player.Ended) Player.Play(Player.Wide);
-			Player.Click(mode == "Penalty" ? "PenaltyContinue" : "FreeKickContinue");
+			Tester.Start();
+			Tester.StartMatch("Arcade", mode);
+			Tester.Play(Tester.RightCorner);
+			while (!Tester.Ended) Tester.Play(Tester.Wide);
+			int best = mode == "Penalty" ? GUIManager.instance.HighestScorPnalty : GUIManager.instance.HighestScorfreKick;
+			Tester.Click(mode == "Penalty" ? "PenaltyContinue" : "FreeKickContinue");
 			Assert.Equal(mode == "Penalty" ? 5 : 4, GUIManager.instance.life);
-			Assert.True(Player.Ball);
-			while (!Player.Ended) Player.Play(Player.Wide);
-			Player.Click("Retry");
-			Assert.True(Player.Shows("Pause"));
-			Assert.True(Player.Ball);
-			while (!Player.Ended) Player.Play(Player.Wide);
-			Player.Click("Home");
-			Assert.True(Player.Shows("career"));
+			Assert.True(Tester.Ball);
+			while (!Tester.Ended) Tester.Play(Tester.Wide);
+			Tester.Click("Retry");
+			Assert.True(Tester.Shows("Pause"));
+			Assert.True(Tester.Ball);
+			while (!Tester.Ended) Tester.Play(Tester.Wide);
+			Tester.Click("Home");
+			Assert.True(Tester.Shows("career"));
 			Assert.Equal(0, GUIManager.instance.score);
+			// The statistics keep the best match, not the sum of them.
+			Assert.Equal(best.ToString(), GameObject.Find(mode == "Penalty" ? "MenuText6" : "MenuText4").guiText.text);
 		}
 	}
 
 	[Fact]
 	public void EachAwardPopsOnceAndReachesGameCenterOnce()
 	{
-		Player.Start();
-		Player.StartMatch("career", "careerPlay");
-		GameObject first = Player.Ball;
-		Player.ShootAt(Player.RightCorner);
-		Player.Wait(1);
+		Tester.Start();
+		Tester.StartMatch("career", "careerPlay");
+		GameObject first = Tester.Ball;
+		Tester.ShootAt(Tester.RightCorner);
+		Tester.Wait(1);
 		Assert.Equal("score award 0", Device.Find("score").texture.name);
-		Player.Wait(0.7f);
-		Player.NextBall(first);
+		Tester.Wait(0.7f);
+		Tester.NextBall(first);
 		for (int shot = 1; shot < 12; shot++)
 		{
-			Player.Play(shot % 2 == 0 ? Player.RightCorner : Player.LeftCorner);
+			Tester.Play(shot % 2 == 0 ? Tester.RightCorner : Tester.LeftCorner);
 		}
 		Assert.Equal(12, GUIManager.instance.comboHit);
-		Assert.Single(Player.log, l => l == "[Bonjour] updateAchievement combostar");
-		Assert.Single(Player.log, l => l == "[sound] achievement");
+		Assert.Single(Tester.log, l => l == "[Bonjour] updateAchievement combostar");
+		Assert.Single(Tester.log, l => l == "[sound] achievement");
+		for (int shot = 12; shot < 20; shot++)
+		{
+			Assert.DoesNotContain("[Bonjour] updateAchievement comboomaniac", Tester.log);
+			Tester.Play(shot % 2 == 0 ? Tester.RightCorner : Tester.LeftCorner);
+		}
+		Assert.Equal(20, GUIManager.instance.comboHit);
+		Assert.Single(Tester.log, l => l == "[Bonjour] updateAchievement comboomaniac");
 	}
 
 	[Fact]
 	public void PauseAndResumeByButtonAndKeys()
 	{
-		Player.Start();
-		Player.StartMatch("Arcade", "FreeKickAuto");
-		Player.Click("Pause");
-		Assert.True(Player.Shows("Resume"));
-		Assert.False(Player.Shows("ChangeBall"));
-		Player.Click("Resume");
-		Assert.True(Player.Shows("ChangeBall"));
-		Assert.False(Player.Shows("Resume"));
-		Player.Wait(1);
+		Tester.Start();
+		Tester.StartMatch("Arcade", "FreeKickAuto");
+		Tester.Click("Pause");
+		Assert.True(Tester.Shows("Resume"));
+		Assert.False(Tester.Shows("ChangeBall"));
+		Tester.Click("Resume");
+		Assert.True(Tester.Shows("ChangeBall"));
+		Assert.False(Tester.Shows("Resume"));
+		Tester.Wait(1);
 		Device.Key(KeyCode.Escape);
-		Player.Wait(0.5f);
-		Assert.True(Player.Shows("Resume"));
+		Tester.Wait(0.5f);
+		Assert.True(Tester.Shows("Resume"));
 		Device.Key(KeyCode.Space);
-		Player.Wait(0.5f);
-		Assert.True(Player.Shows("ChangeBall"));
-		Assert.False(Player.Shows("Resume"));
-		Player.Play(Player.RightCorner);
-		Player.Click("Pause");
-		Player.Click("Home");
-		Assert.True(Player.Shows("career"));
+		Tester.Wait(0.5f);
+		Assert.True(Tester.Shows("ChangeBall"));
+		Assert.False(Tester.Shows("Resume"));
+		Tester.Play(Tester.RightCorner);
+		Tester.Click("Pause");
+		Tester.Click("Home");
+		Assert.True(Tester.Shows("career"));
 		Assert.Equal(0, GUIManager.instance.score);
 		Assert.Equal(4, GUIManager.instance.life);
 	}

@@ -243,6 +243,11 @@ namespace UnityEngine
 			if (ReferenceEquals(obj, null) || obj.destroyed) return;
 			pendingDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
 		}
+		static void DestroyDue()
+		{
+			foreach (KeyValuePair<Object, float> d in pendingDestroys.ToArray())
+				if (d.Value <= Time.time + 1e-4f) { pendingDestroys.Remove(d); DestroyNow(d.Key); }
+		}
 		static void DestroyNow(Object obj)
 		{
 			if (obj.destroyed) return;
@@ -375,13 +380,13 @@ namespace UnityEngine
 			}
 			Broadcast("Update");
 			RunCoroutines(false);
-			Broadcast("LateUpdate");
+			// As in Unity, what is destroyed by the time Update ends is gone before the frame's OnGUI.
+			DestroyDue();
 			drawn.Clear();
 			GUI.BeginFrame();
 			Broadcast("OnGUI");
 			RunCoroutines(true);
-			foreach (KeyValuePair<Object, float> d in pendingDestroys.ToArray())
-				if (d.Value <= Time.time + 1e-4f) { pendingDestroys.Remove(d); DestroyNow(d.Key); }
+			DestroyDue();
 			Input.EndFrame();
 			PlayerPrefs.Save();
 		}
@@ -539,8 +544,6 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { PlayClipAtPoint(clip, position, 1); }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
 		{
 			if (AudioListener.volume > 0 && clip != null) Debug.Log("[sound] " + clip.name);
@@ -549,7 +552,6 @@ namespace UnityEngine
 
 	public class Animation : Behaviour
 	{
-		public string playing;
-		public bool Play(string animation) { playing = animation; return true; }
+		public bool Play(string animation) { return true; }
 	}
 }

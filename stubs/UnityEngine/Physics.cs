@@ -14,19 +14,8 @@ namespace UnityEngine
 		public float mass = 1;
 		public bool useGravity = true;
 		public bool isKinematic;
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-		public void AddForce(Vector3 force, ForceMode mode)
-		{
-			switch (mode)
-			{
-				case ForceMode.Force: velocity += force * Time.fixedDeltaTime / mass; break;
-				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
-				case ForceMode.Impulse: velocity += force / mass; break;
-				default: velocity += force; break;
-			}
-		}
-		public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
-		public void AddTorque(Vector3 torque, ForceMode mode) { angularVelocity += mode == ForceMode.Force ? torque * Time.fixedDeltaTime / mass : torque; }
+		public void AddForce(Vector3 force) { velocity += force * Time.fixedDeltaTime / mass; }
+		public void AddTorque(Vector3 torque, ForceMode mode) { angularVelocity += torque * Time.fixedDeltaTime / mass; }
 	}
 
 	public abstract class Collider : Component
@@ -68,7 +57,6 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Vector3 point;
-		public Vector3 normal;
 	}
 
 	public class Collision
@@ -81,7 +69,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public Vector3 point;
-		public float distance;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
@@ -204,18 +191,15 @@ namespace UnityEngine
 					// Stops the motion into the surface, or turns it back as far as the two materials bounce.
 					if (into < 0) body.velocity -= n * into * (1 + Bounciness(own, hit.Item1));
 					Vector3 point = own.Center - Vector3.Scale(n, ext);
-					g.SendMessage("OnCollisionEnter", new Collision { collider = hit.Item1, contacts = new[] { new ContactPoint { point = point, normal = n } } });
-					if (!hit.Item1.destroyed) hit.Item1.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = own, contacts = new[] { new ContactPoint { point = point, normal = -n } } });
+					g.SendMessage("OnCollisionEnter", new Collision { collider = hit.Item1, contacts = new[] { new ContactPoint { point = point } } });
+					if (!hit.Item1.destroyed) hit.Item1.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = own, contacts = new[] { new ContactPoint { point = point } } });
 				}
 				touching.RemoveWhere(p => p.Item1 == own);
 				touching.UnionWith(now);
 			}
 		}
 
-		public static bool Raycast(Vector3 origin, Vector3 direction) { RaycastHit h; return Raycast(origin, direction, out h, Mathf.Infinity); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Raycast(origin, direction, out hitInfo, Mathf.Infinity); }
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray.origin, ray.direction, out hitInfo, Mathf.Infinity); }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit();
@@ -229,7 +213,7 @@ namespace UnityEngine
 				// A ray that starts inside a collider does not hit it, as in Unity.
 				if (t <= 0 || t * reach >= best) continue;
 				best = t * reach;
-				hitInfo = new RaycastHit { collider = c, point = origin + dir * best, distance = best };
+				hitInfo = new RaycastHit { collider = c, point = origin + dir * best };
 			}
 			return hitInfo.collider != null;
 		}

@@ -12,8 +12,7 @@ namespace UnityEngine
 	}
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-		public Texture2D(string name, int width = 64, int height = 64) : this(width, height) { this.name = name; }
+		public Texture2D(string name) { this.name = name; }
 	}
 	public class RenderTexture : Texture { }
 	public class Font : Object
@@ -101,7 +100,6 @@ namespace UnityEngine
 		public Texture texture;
 		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 		public Rect pixelInset;
-		public Rect GetScreenRect() { return GetScreenRect(null); }
 		public override Rect GetScreenRect(Camera camera)
 		{
 			Rect screen = camera != null ? camera.pixelRect : new Rect(0, 0, Screen.width, Screen.height);
@@ -119,7 +117,6 @@ namespace UnityEngine
 		public Font font;
 		public Material material = new Material();
 		public Vector2 pixelOffset;
-		public int fontSize;
 	}
 
 	[Serializable]
@@ -140,7 +137,6 @@ namespace UnityEngine
 
 	public class GUISkin : Object
 	{
-		public Font font;
 		public GUIStyle label = new GUIStyle();
 		public GUIStyle textField = new GUIStyle();
 	}
@@ -163,13 +159,10 @@ namespace UnityEngine
 		static void Record(string text) { if (!string.IsNullOrEmpty(text)) Engine.drawn.Add(text); }
 
 		public static void Label(Rect position, string text) { Record(text); }
-		public static void Label(Rect position, string text, GUIStyle style) { Record(text); }
-		public static void DrawTexture(Rect position, Texture image) { DrawTexture(position, image, ScaleMode.StretchToFill, true, 0); }
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect)
 		{
 			if (image != null) Record("[" + image.name + "] " + position);
 		}
-		public static string TextField(Rect position, string text) { return TextField(position, text, -1); }
 		public static string TextField(Rect position, string text, int maxLength, GUIStyle style) { return TextField(position, text, maxLength); }
 		public static string TextField(Rect position, string text, int maxLength)
 		{
@@ -199,8 +192,6 @@ namespace UnityEngine
 	{
 		static void Record(string text) { if (!string.IsNullOrEmpty(text)) Engine.drawn.Add(text); }
 		public static void Label(string text, params GUILayoutOption[] options) { Record(text); }
-		public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { Record(text); }
-		public static void Label(Texture image, params GUILayoutOption[] options) { if (image != null) Record("[" + image.name + "]"); }
 		public static void Space(float pixels) { }
 		public static void BeginHorizontal(params GUILayoutOption[] options) { }
 		public static void EndHorizontal() { }

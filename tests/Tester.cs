@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-static class Player
+static class Tester
 {
 	public static readonly List<string> log = new List<string>();
 
