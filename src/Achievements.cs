@@ -97,6 +97,7 @@ public class Achievements : MonoBehaviour {
 				// Finds the popup by name after instantiating it, so the prefab must contain an
 				// object named "XP". If an earlier clone still exists, Find may return that one.
 				GameObject.Find("XP").guiTexture.texture = XPachievmnts[0];
+				Destroy(xpClone,5 );
 				Bonjour.updateAchievement("perfectshift");
 				xp3000 = false;
 				
@@ -106,6 +107,7 @@ public class Achievements : MonoBehaviour {
 				
 				xpClone = Instantiate(xpachiemntPref, xpachiemntPref.transform.position , Quaternion.identity) as GameObject;
 				GameObject.Find("XP").guiTexture.texture = XPachievmnts[1];
+				Destroy(xpClone,5 );
 				Bonjour.updateAchievement("powerhooker");
 				xp100000 = false;
 				
@@ -116,6 +118,7 @@ public class Achievements : MonoBehaviour {
 				
 				xpClone = Instantiate(xpachiemntPref, xpachiemntPref.transform.position , Quaternion.identity) as GameObject;
 				GameObject.Find("XP").guiTexture.texture = XPachievmnts[2];
+				Destroy(xpClone,5 );
 				Bonjour.updateAchievement("flickmagnet");
 				xp150000 = false;
 				
@@ -125,6 +128,7 @@ public class Achievements : MonoBehaviour {
 				
 				xpClone = Instantiate(xpachiemntPref, xpachiemntPref.transform.position , Quaternion.identity) as GameObject;
 				GameObject.Find("XP").guiTexture.texture = XPachievmnts[3];
+				Destroy(xpClone,5 );
 				Bonjour.updateAchievement("heavyboot");
 				xp200000 = false;
 				
@@ -134,6 +138,7 @@ public class Achievements : MonoBehaviour {
 				
 				xpClone = Instantiate(xpachiemntPref, xpachiemntPref.transform.position , Quaternion.identity) as GameObject;
 				GameObject.Find("XP").guiTexture.texture = XPachievmnts[4];
+				Destroy(xpClone,5 );
 				Bonjour.updateAchievement("legendarychild");
 				xp250000 = false;
 				

@@ -3,7 +3,7 @@ using System;
 
 /// <summary>
 /// Reads a swipe on the ball and turns it into a shot, then turns later sideways drags into curve.
-/// It steps through eFLICK_STATUS once per physics tick in FixedUpdate.
+/// It steps through eFLICK_STATUS once per frame in Update, so no press or release is missed.
 /// </summary>
 public class FlickHandler : MonoBehaviour {
 	public int detectionRange;
@@ -443,13 +443,13 @@ public class FlickHandler : MonoBehaviour {
 	/// The press start is stored before the camera and enable checks, so it is recorded even while
 	/// flicking is blocked.
 	/// </summary>
-	void FixedUpdate() {
+	void Update() {
 		if (_flickItemGO == null) {
 			return;
 		}
         
 		if (Input.GetMouseButtonDown(0)) {
-			mvTouchStart = mvTouchMove;
+			mvTouchStart = Input.mousePosition;
 		}
 
 		if(!GuiEventManager.instance.cam.enabled) {

@@ -286,6 +286,7 @@ public class Football : MonoBehaviour {
 				goalkeeepercollision = true;
 				Vector3 dir = (GameObject.Find ("GenerationPoint").transform.position - hit.point).normalized;
 				dir.y= 0;
+				dir.Normalize ();
 				// Reflects the stored shot direction across the horizontal line from the hit point
 				// to "GenerationPoint", using d - 2(d·n)n. For example, d=(1,0,1) and n=(0,0,1)
 				// gives (1,0,-1), so the ball bounces back off the keeper instead of carrying on
@@ -619,10 +620,9 @@ public class Football : MonoBehaviour {
        		hitPoint = contact.point;
 			print("hitPoint");
 				goalkeeepercollision = true;
-				// Unlike the contact point just read, the direction comes from hit, the last
-				// raycast result held in the field.
-				Vector3 dir = (GameObject.Find ("GenerationPoint").transform.position - hit.point).normalized;
+				Vector3 dir = (GameObject.Find ("GenerationPoint").transform.position - hitPoint).normalized;
 				dir.y= 0;
+				dir.Normalize ();
 				eventmanager.rotateddir = eventmanager.rotateddir - 2* Vector3.Dot(eventmanager.rotateddir,dir)*dir;
 				// This reflected velocity is overwritten two lines below, and the ball ends up
 				// with the rotateddir-based velocity.

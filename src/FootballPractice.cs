@@ -84,6 +84,7 @@ public class FootballPractice : MonoBehaviour
 			// contact, so it is the point on the ground under the ball.
 			Vector3 surfacenpormal = (GameObject.Find("GenerationPoint").transform.position-hit.point).normalized;
 			surfacenpormal.y = 0;
+			surfacenpormal.Normalize();
 			// Reflect the stored shot direction off the ball-to-GenerationPoint normal: d -
 			// 2(d·n)n. With n flattened to y = 0, only the sideways part of the direction bounces
 			// back. Example: d = (1, 0, 2), n = (1, 0, 0) gives (-1, 0, 2).

@@ -307,7 +307,7 @@ public class GUIManager : MonoBehaviour
 
 		GuiEventManager.instance.player.playerMiscStatus.freeKickDistance = -levelManager.currentDistance;
 
-		GuiEventManager.instance.player.playerCareerStatus.maximumDistance = -levelManager.currentDistance;
+		GuiEventManager.instance.player.playerCareerStatus.maximumDistance = Mathf.Max(GuiEventManager.instance.player.playerCareerStatus.maximumDistance, -levelManager.currentDistance);
 
 		GuiEventManager.instance.player.playerMiscStatus.penaltiesScored = penaltyXP;
 
@@ -421,11 +421,11 @@ public class GUIManager : MonoBehaviour
 		
 		// Integer percentage of shots that scored. For example, 3 goals from 4 shots gives 300 / 4
 		// = 75.
-		ScoringPotial = score * 100 / (numberofShots);
+		ScoringPotial = score * 100 / Mathf.Max(numberofShots, 1);
 		
 		xpRequired = currentxprequired;
 		
-		TotalAvAccracy = accuracyPoint/numberofShots;
+		TotalAvAccracy = accuracyPoint/Mathf.Max(numberofShots, 1);
 		
 		style.fontSize = 40;
 
@@ -976,6 +976,7 @@ public class GUIManager : MonoBehaviour
 			level = Level.worldClass;
 
 						if (career || freekick) {
+								GameManager.instance.WorldAI = true;
 								GameManager.instance.ProAI = true;
 								GameManager.instance.SemiProAI = true;
 			
@@ -1075,6 +1076,8 @@ public class GUIManager : MonoBehaviour
 			level = Level.legendry;
 
 						if (career || freekick) {
+								GameManager.instance.LegAI = true;
+								GameManager.instance.WorldAI = true;
 								GameManager.instance.ProAI = true;
 								GameManager.instance.SemiProAI = true;
 			

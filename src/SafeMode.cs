@@ -32,13 +32,14 @@ public class SafeMode : MonoBehaviour {
 	{
 		print(footballsafeMode.transform.position);
 		Vector3 horizontalDir = ((goalPost.position - Vector3.up*0.9f )- footballsafeMode.transform.position).normalized;
-		Vector3 inclineDir = ((goalPost.position + new Vector3(Random.Range(-4.0f,4.0f),Random.Range(4.0f,6.0f),goalPost.position.z)) - footballsafeMode.transform.position).normalized;
+		Vector3 target = goalPost.position + new Vector3(Random.Range(-4.0f,4.0f),Random.Range(4.0f,6.0f),0);
+		Vector3 inclineDir = (target - footballsafeMode.transform.position).normalized;
 	
 		// angle of inclination
 		float angleofInclination = Vector3.Angle(horizontalDir , inclineDir);
 		
 		//distance of the goalpost from footballAttack position
-		float rangeValue = Vector3.Distance(goalPost.position + new Vector3(Random.Range(-4.0f,4.0f),Random.Range(4.0f,6.0f),goalPost.position.z) , footballsafeMode.transform.position);
+		float rangeValue = Vector3.Distance(target , footballsafeMode.transform.position);
 	
 		//speed formula
 		float NumeratorSpeed = rangeValue * Mathf.Abs(Physics.gravity.y) * Mathf.Cos(angleofInclination * Mathf.Deg2Rad) * Mathf.Cos(angleofInclination * Mathf.Deg2Rad); 

@@ -20,8 +20,6 @@ public class bonusScript : MonoBehaviour
 	void OnGUI () 
 	{
 		camerachild = GameObject.FindGameObjectWithTag("Camera").camera;
-		// Alpha reaches zero after about 3.3 seconds, since 1 divided by 0.3 is about 3.3.
-		GetHitEffect += Time.deltaTime*0.3f;
 		GUI.color = new Color(1,1,1,1-GetHitEffect); //set alpha
 		GUI.skin = PointSkinShadow;
 		GUI.Label(new Rect(0,targY-2,80, 70),Point1+""); //Draw score info
@@ -33,6 +31,8 @@ public class bonusScript : MonoBehaviour
 	{
 		// Rises at 200 pixels per second, because GUI y grows downward.
 		targY-=Time.deltaTime*200f;
+		// Alpha reaches zero after about 3.3 seconds, since 1 divided by 0.3 is about 3.3.
+		GetHitEffect += Time.deltaTime*0.3f;
 		print (Screen.height+" "+Screen.width);
 		print (targY);
 	}

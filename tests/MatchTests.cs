@@ -62,7 +62,7 @@ public class MatchTests
 	[Fact]
 	public void DefendersStandBetweenKeeperAndBallAtTheSemiProAndProTiersAndBlockTheShot()
 	{
-		foreach (int tier in new[] { 80000, 30000 })
+		foreach (int tier in new[] { 250000, 150000, 80000, 30000 })
 		{
 			string save = Tester.SavedProfile("totalXp;", tier.ToString());
 			Tester.Start(save);
@@ -71,6 +71,8 @@ public class MatchTests
 			Vector3 ball = Tester.Ball.transform.position, keeper = Goalkeeper.instance.transform.position;
 			Assert.True(Between(GameObject.Find("AIF").transform.position, ball, keeper));
 			Assert.Equal(tier >= 80000, Between(GameObject.Find("AIS").transform.position, ball, keeper));
+			Assert.Equal(tier >= 150000, GameManager.instance.WorldAI);
+			Assert.Equal(tier >= 250000, GameManager.instance.LegAI);
 		}
 		Tester.Play(GameObject.Find("AIF").transform.position);
 		Assert.Equal(1, GUIManager.instance.life);
@@ -105,6 +107,14 @@ public class MatchTests
 			Input.Release();
 			Tester.Wait(0.1f);
 			Assert.True(Tester.Ball.rigidbody.velocity.x > straight + 0.5f);
+			// A device drawing 120 frames a second, so half of them run no physics tick.
+			Tester.Start(web: web);
+			Tester.StartMatch("career", "careerPlay");
+			Engine.frameLength = 1 / 120f;
+			from = Tester.BallOnScreen;
+			Device.Drag(from, from + new Vector2(0, 210));
+			Engine.frameLength = 1 / 60f;
+			Assert.True(Tester.Ball.rigidbody.velocity.z > 20);
 		}
 	}
 
@@ -141,6 +151,9 @@ public class MatchTests
 			Device.Drag(from, from + new Vector2(0, 20));
 			Tester.Wait(0.3f);
 			Device.Drag(from, from + new Vector2(0, -150));
+			Tester.Wait(0.3f);
+			// A tap far above the ball is no swipe from it.
+			Device.Tap(from + new Vector2(0, 300));
 			Tester.Wait(0.3f);
 			Assert.True(Tester.Ball.rigidbody.velocity.magnitude < 0.1f);
 			Assert.True(Tester.Ball.transform.position.z < -20);
@@ -333,6 +346,7 @@ public class MatchTests
 		Tester.Click("Continue", 0.2f);
 		Assert.Single(Tester.log, l => l == "[Bonjour] updateAchievement perfectshift");
 		Assert.Equal("0", PlayerPrefs.GetString("levelpopup1"));
+		Assert.False(Tester.Shows("XP"));
 	}
 
 	[Fact]

@@ -33,9 +33,16 @@ public class PortalTests
 		Debug.output = Tester.log.Add;
 		Screen.width = 1024;
 		Screen.height = 768;
+		Random.InitState(1);
 		SafeModeScene.Load();
 		GameObject ball = GameObject.Find("Football(Clone)");
-		Tester.Wait(1.2f);
+		for (int i = 0; i < 120 && ball.rigidbody.velocity.z == 0; i++) Engine.Step();
+		// The kick is aimed 4 to 6 above the goal and within 4 of its middle.
+		Vector3 goal = GameObject.Find("Net").transform.position, at = ball.transform.position, v = ball.rigidbody.velocity;
+		Vector3 aim = at + v * ((goal.z - at.z) / v.z) - goal;
+		Assert.InRange(aim.x, -4, 4);
+		Assert.InRange(aim.y, 4, 6);
+		Tester.Wait(0.2f);
 		Assert.True(ball.rigidbody.velocity.z > 5);
 		Tester.Wait(2);
 		Assert.False(ball);

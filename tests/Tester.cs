@@ -24,6 +24,7 @@ static class Tester
 		Screen.height = height;
 		Application.platform = web ? RuntimePlatform.WindowsWebPlayer : RuntimePlatform.IPhonePlayer;
 		Input.touchSupported = !web;
+		Engine.frameLength = 1 / 60f;
 		AudioListener.volume = 1;
 		Random.InitState(seed);
 		Bonjour.paid = false;
