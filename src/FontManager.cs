@@ -16,7 +16,7 @@ public class FontManager : MonoBehaviour {
 	{	
 		for(int i = 0 ; i < guitext.Length ; i++)
 		{
-			// Heights of 320, from 1001 to 1200, and from 321 to 479 keep the editor font.
+			// Heights below 480 and from 1001 to 1200 keep the editor font.
 			if(Screen.height == 320)
 			{
 			}
@@ -35,7 +35,7 @@ public class FontManager : MonoBehaviour {
 			else if(Screen.height > 1000 && Screen.height <= 1200)
 			{
 			}
-			else
+			else if(Screen.height > 1200)
 			{
 				guitext[i].font = ipad3[i];
 			}

@@ -94,9 +94,9 @@ if(isLodingBar)
 		{
 			color1.a = 0;
 		}
-		if(Time.time - startTime <= time)
+		if(tempRect.width < pi_Width)
 		{
-			tempRect.width = pi_Width*((Time.time - startTime) / time);
+			tempRect.width = pi_Width*Mathf.Clamp01((Time.time - startTime) / time);
 			per = (int) (100 * ((Time.time - startTime) / time));
 			// Above 90 the percent snaps to 100, so the prompt appears at about 1.8 of the 2
 			// seconds. For example, 1.82 s gives 91, which becomes 100.

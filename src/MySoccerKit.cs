@@ -50,7 +50,7 @@ public class MySoccerKit : MonoBehaviour
 		ChkTextureLocker(GuiEventManager.instance.ballindex,ball[0],GuiEventManager.instance.lockBallTextureflag);
 		// Wallpapers use the avatar lock flags and GuiEventManager.avatarIndex, which is what
 		// ItemSelector writes for LeftW and rightW.
-		ChkTextureLocker(GuiEventManager.instance.wallIndex,wall[0],GuiEventManager.instance.lockAvatarTextureflag);
+		ChkTextureLocker(GuiEventManager.instance.avatarIndex,wall[0],GuiEventManager.instance.lockAvatarTextureflag);
 		ChkTextureLocker(GuiEventManager.instance.stadiumIndex,stadium[0],GuiEventManager.instance.lockStadiumTextureflag);
 		ChkTextureLocker(GuiEventManager.instance.oppIndex,opponent[0],GuiEventManager.instance.lockOpponentTextureflag);
 		ball[0].texture = balls[GuiEventManager.instance.ballindex];
@@ -141,6 +141,7 @@ public class MySoccerKit : MonoBehaviour
 			}
 			// The lock check must run before ItemSelector, which applies itemIndex. A locked item
 			// leaves the last unlocked choice in effect.
+			itemIndex = FlickHandler.instance.ballIndex;
 			ChkTextureLocker(ballCount,ball[0],GuiEventManager.instance.lockBallTextureflag);
 			ItemSelector(name);
 		}
@@ -158,6 +159,7 @@ public class MySoccerKit : MonoBehaviour
 				ballCount = 0;
 				ball[0].texture = balls[ballCount];
 			}	
+			itemIndex = FlickHandler.instance.ballIndex;
 			ChkTextureLocker(ballCount,ball[0],GuiEventManager.instance.lockBallTextureflag);
 			ItemSelector(name);
 
@@ -208,6 +210,7 @@ public class MySoccerKit : MonoBehaviour
 				wallpapersCount = wallpapers.Length-1;
 				wall[0].texture = wallpapers[wallpapersCount];	
 			}
+			itemIndex = GuiEventManager.instance.avatarIndex;
 			ChkTextureLocker(wallpapersCount,wall[0],GuiEventManager.instance.lockAvatarTextureflag);
 			ItemSelector(name);
 		}
@@ -225,6 +228,7 @@ public class MySoccerKit : MonoBehaviour
 				print(wallpapersCount);
 			}
 		
+			itemIndex = GuiEventManager.instance.avatarIndex;
 			ChkTextureLocker(wallpapersCount,wall[0],GuiEventManager.instance.lockAvatarTextureflag);
 			ItemSelector(name);
 		}
@@ -241,6 +245,8 @@ public class MySoccerKit : MonoBehaviour
 				opponentCount = opponents.Length-1;
 				opponent[0].texture = opponents[opponentCount];	
 			}
+			// A locked keeper leaves itemIndex at -1, which keeps the current keeper.
+			itemIndex = -1;
 			ChkTextureLocker(opponentCount,opponent[0],GuiEventManager.instance.lockOpponentTextureflag);
 					ItemSelector(name);
 		}
@@ -256,6 +262,7 @@ public class MySoccerKit : MonoBehaviour
 				opponentCount = 0;
 				opponent[0].texture = opponents[opponentCount];
 			}
+			itemIndex = -1;
 			ChkTextureLocker(opponentCount,opponent[0],GuiEventManager.instance.lockOpponentTextureflag);
 		ItemSelector(name);
 		}

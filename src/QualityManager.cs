@@ -9,8 +9,7 @@ public class QualityManager : MonoBehaviour
 	instance.enabled = true;
 	}
 	/// <summary>
-	/// Whatever the switch picks, the lines after it run on every platform. The final level is
-	/// therefore always 2 with its overrides, including in the Windows editor.
+	/// The Windows editor gets level 3; every other platform gets level 2 with its overrides.
 	/// </summary>
 	void Start ()
 	{	
@@ -32,10 +31,12 @@ public class QualityManager : MonoBehaviour
 		SetQuality(2);
 		}
 		break;
-		}
+		default:
 		Application.targetFrameRate = 60;
 		QualitySettings.SetQualityLevel(2, true);
 		SetQuality(2);
+		break;
+		}
 	}
 	/// <summary>
 	/// Creates a persistent object only if no instance ran Awake. AddComponent runs Awake, which

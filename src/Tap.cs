@@ -43,6 +43,7 @@ void Start()
 								isBeingPressed = true;
 								MySoccerKit.instance.ChangeTexture(this.name);
 							}							
+							beginPressed = false;
 						}											
 					}
 				}
@@ -65,6 +66,7 @@ void Start()
 					isBeingPressed =true;
 					MySoccerKit.instance.ChangeTexture(this.name);
 					}
+					beginPressed = false;
 				}
 	}
 	public bool IsBeingPressed

@@ -22,7 +22,7 @@ public class TextField:MonoBehaviour
 	public Font ipodFont;
 	public Font ipad3Font;
 	/// <summary>
-	/// Picks the text field font by screen height. Heights of exactly 320 and 1001 to 1200 keep the
+	/// Picks the text field font by screen height. Heights below 480 and 1001 to 1200 keep the
 	/// skin's current font, and only the largest band also changes the label font.
 	/// </summary>
 	public void Start()
@@ -51,7 +51,7 @@ public class TextField:MonoBehaviour
 		{
 		
 		}
-		else
+		else if(Screen.height>1200)
 		{
 		
 		myskin.textField.font=ipad3Font;

@@ -86,14 +86,14 @@ public class TextureManager : MonoBehaviour {
 				texture[1].texture=GuiEventManager.instance.levelTrophy[4];
 				// Slots 2 to 6 show the five stages as played, current or not played, and slots 7
 				// to 11 take isActiveTexture 0 for passed stages, 1 for the current one and 2 for
-				// later ones. At 100 percent, stage 5 still uses notPlayedTexture.
+				// later ones.
 				if(isCareerInfo)
 				{
 					texture[2].texture=playedLevelTexture[0];
 					texture[3].texture=playedLevelTexture[1];
 					texture[4].texture=playedLevelTexture[2];
 					texture[5].texture=playedLevelTexture[3];
-					texture[6].texture=notPlayedTexture[4];
+					texture[6].texture=currentlyPlayedTexure[4];
 					texture[7].texture=isActiveTexture[0];
 					texture[8].texture=isActiveTexture[0];
 					texture[9].texture=isActiveTexture[0];

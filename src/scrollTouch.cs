@@ -324,6 +324,10 @@ public class scrollTouch : MonoBehaviour
 			{
 				UnityEngine.Object.Destroy(GuiEventManager.instance.oldequiped);
 			}
+			if (GuiEventManager.instance.oldwallPaperSaving != null)
+			{
+				UnityEngine.Object.Destroy(GuiEventManager.instance.oldwallPaperSaving);
+			}
 		}
 	}
 

@@ -29,7 +29,12 @@ public class MatchTests
 				Tester.Click("ManualPlay", 1);
 			}
 			Assert.False(Tester.Shows("TaptoPlay"));
+			// A hitch: one long frame skips the bar's last frames, and it still fills.
+			Engine.frameLength = 2;
+			Engine.Step();
+			Engine.frameLength = 1 / 60f;
 			Tester.Wait(1.5f);
+			Assert.Equal(400 * ResizingViewport.instance.ratio, Device.Find("LoadingBar").pixelInset.width, 2);
 			Tester.Click("TaptoPlay", 1);
 			Assert.Equal(m.lives, GUIManager.instance.life);
 			Vector3 spot = Kicker.position;

@@ -95,6 +95,13 @@ public class MenuTests
 			Tester.Wait(0.5f);
 			Assert.True(Tester.Shows("Shop"));
 			Assert.False(Tester.Shows("Ball"));
+			// Nor does a later release on a kit arrow after a press elsewhere.
+			Tester.Click("MySoccerKit");
+			Rect arrow = Device.Find("rightB").GetScreenRect(Camera.main);
+			Vector2 on = new Vector2(arrow.x + 10, arrow.y + 10), off = new Vector2(arrow.x + 10, 20);
+			Device.Drag(on, off);
+			Device.Drag(off, on);
+			Assert.Equal("kit ball 0", Device.Find("KitBall").texture.name);
 		}
 	}
 

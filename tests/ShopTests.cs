@@ -130,7 +130,10 @@ public class ShopTests
 	public void KitArrowsWrapAroundAndApplyOnlyUnlockedChoices()
 	{
 		Tester.Start(Tester.SavedProfile("lockBallTextureflag0", "1", "lockAvatarTextureflag0", "1", "lockOpponentTextureflag0", "1"));
-		Tester.Click("MySoccerKit");
+		// The profile's arrows set avatarIndex too, which the kit shows as the wallpaper, with its lock.
+		foreach (string button in new[] { "Profile", "RightClick", "RightClick", "ContinueGame", "MySoccerKit" }) Tester.Click(button);
+		Assert.Equal("wallpaper 2", Device.Find("KitWall").texture.name);
+		Assert.True(Device.Find("KitWall").transform.GetChild(0).guiTexture.enabled);
 		GUITexture lockOverlay = Device.Find("KitBall").transform.GetChild(0).guiTexture;
 		Tester.Click("rightB", 0.1f);
 		Assert.Equal(1, FlickHandler.instance.ballIndex);
@@ -152,6 +155,9 @@ public class ShopTests
 		Assert.Equal(1, GuiEventManager.instance.stadiumIndex);
 		Tester.Click("rightW", 0.1f);
 		Assert.Equal(1, GuiEventManager.instance.avatarIndex);
+		// A locked ball keeps the last unlocked ball, not the wallpaper's index.
+		Tester.Click("LeftB", 0.1f);
+		Assert.Equal(0, FlickHandler.instance.ballIndex);
 		Tester.Click("MysoccerBack");
 		Assert.Equal("wallpaper 1", Device.Find("Wallpaper").texture.name);
 		Assert.True(Tester.Shows("career"));
