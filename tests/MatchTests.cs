@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J6 to J12: starting a match, the flick, the outcome of a shot, what follows it, the end of a
+// Starting a match, the flick, the outcome of a shot, what follows it, the end of a
 // match and the career, achievements and pause.
 public class MatchTests
 {

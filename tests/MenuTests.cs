@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J1 to J5: start-up and the saved profile, the menus, the profile page, settings and statistics.
+// Start-up and the saved profile, the menus, the profile page, settings and statistics.
 public class MenuTests
 {
 	[Fact]

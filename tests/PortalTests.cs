@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J17 and J18: the web portal, the safe-mode loop and the small behaviours.
+// The web portal, the safe-mode loop and the small behaviours.
 public class PortalTests
 {
 	[Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J13 to J16: the shop, coins and links, my soccer kit and changing the ball in play.
+// The shop, coins and links, my soccer kit and changing the ball in play.
 public class ShopTests
 {
 	static string Coins(int coins)
