@@ -106,7 +106,7 @@ public class FlickItemHandler : MonoBehaviour {
         // halfway toward the target each tick.
         if (mvLateralVelToSet.magnitude > 1) {
 			// swingIndex must not be zero here, or the division yields infinity or NaN.
-			mvLateralVelocity = Vector3.Lerp (mvLateralVelocity, mvLateralVelToSet / (float)(swingIndex), 0.5f);
+			mvLateralVelocity = Vector3.Lerp (mvLateralVelocity, mvLateralVelToSet / swingIndex, 0.5f);
         }
 
         newVelcity.x += mvLateralVelocity.x * Time.fixedDeltaTime;

@@ -206,7 +206,7 @@ public class GuiEventManager : MonoBehaviour
 					GameObject.Find("CameraRotation").GetComponent<Camera>().enabled = true;
 					GameObject.Find("CameraRotation").GetComponent<CameraRotation>().enabled = true;
 					
-					BallSelection ballSelection = (GameObject.Find("Football").GetComponent<BallSelection>() as BallSelection);
+					BallSelection ballSelection = GameObject.Find("Football").GetComponent<BallSelection>();
 					if (ballSelection != null)
 					{
 						StartCoroutine(ballSelection.ObjectAnimation(150.0f, 0.0f, false));

@@ -62,7 +62,7 @@ public class Kongregate : MonoBehaviour
 	{
 		if (this.debug)
 		{
-			GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - 256), 0f, 256f, 256f));
+			GUILayout.BeginArea(new Rect(Screen.width / 2 - 256, 0f, 256f, 256f));
 			GUILayout.Label(Kongregate.isKongregate.ToString(), new GUILayoutOption[0]);
 			GUILayout.Label(Kongregate.userId.ToString(), new GUILayoutOption[0]);
 			GUILayout.Label(Kongregate.username, new GUILayoutOption[0]);

@@ -74,7 +74,7 @@ public GUITexture lcdContent;
 	
 	if(temp.phase==TouchPhase.Began)
 	{
-		PageAnimation pageNum=(PageAnimation)gameObject.GetComponent<PageAnimation>();
+		PageAnimation pageNum=gameObject.GetComponent<PageAnimation>();
 
 	
 		// Taps are ignored while a page transition is running so the setting cannot flip
@@ -116,7 +116,7 @@ public GUITexture lcdContent;
 	else if(Input.GetMouseButtonDown(0))
 	{
 			mouseUpdate=new Vector3(Input.mousePosition.x-ResizingViewport.instance.tempRect.x*Screen.width,Input.mousePosition.y,0);
-			PageAnimation pageNum=(PageAnimation)gameObject.GetComponent<PageAnimation>();
+			PageAnimation pageNum=gameObject.GetComponent<PageAnimation>();
 			
 			
 			if (pageNum != null) // if PageAnimation component is there

@@ -101,7 +101,7 @@ public class scrollTouch : MonoBehaviour
 			this.flicTime = 0f;
 			// The touch x is shifted left by the viewport's left edge (tempRect.x times screen
 			// width) so the hit test matches the shifted viewport.
-			if (this.touchArea.HitTest(new Vector3(Input.mousePosition.x - ResizingViewport.instance.tempRect.x * (float)Screen.width, Input.mousePosition.y, 0f), Camera.main))
+			if (this.touchArea.HitTest(new Vector3(Input.mousePosition.x - ResizingViewport.instance.tempRect.x * Screen.width, Input.mousePosition.y, 0f), Camera.main))
 			{
 				this.isbeginPressed = true;
 			}
@@ -109,7 +109,7 @@ public class scrollTouch : MonoBehaviour
 		if (Input.GetMouseButtonUp(0))
 		{
 			// A swipe counts only if both press and release fall inside touchArea.
-			if (this.touchArea.HitTest(new Vector3(Input.mousePosition.x - ResizingViewport.instance.tempRect.x * (float)Screen.width, Input.mousePosition.y, 0f), Camera.main) && this.isbeginPressed)
+			if (this.touchArea.HitTest(new Vector3(Input.mousePosition.x - ResizingViewport.instance.tempRect.x * Screen.width, Input.mousePosition.y, 0f), Camera.main) && this.isbeginPressed)
 			{
 				this.mouseend = Input.mousePosition;
 				this.flicLenth = this.mouseend.x - this.mouseStart.x;
