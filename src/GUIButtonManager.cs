@@ -13,7 +13,6 @@ public class GUIButtonManager : MonoBehaviour
 
     public GUIButton[] buttons;
 
-     int x;
     private GuiEventManager eventManager;
     public GUITexture[] texture;
     public static GUIButtonAnimation buttonAnimation = new GUIButtonAnimation();
@@ -83,8 +82,7 @@ public class GUIButtonManager : MonoBehaviour
                     }
                 }
             }
-            x = buttonIndex;
-            eventManager.EventHandler(buttons[x].prefabCreate, buttons[x].prefabDelete, buttons[x].name, x);
+            eventManager.EventHandler(buttons[buttonIndex].prefabCreate, buttons[buttonIndex].prefabDelete, buttons[buttonIndex].name, buttonIndex);
             if (buttons[buttonIndex].tapOnce)
             {
                 buttons[buttonIndex].IsBeingPressed = false;

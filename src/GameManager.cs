@@ -46,7 +46,6 @@ public class GameManager : MonoBehaviour
     public GameObject[] FootballPrefabs = new GameObject[4];
     public GameObject FootballPrefabs2;
     public Transform generationPoint;
-    private GameObject MyGameObject;
     private Vector3 generationpos;
     public Vector3 cameraPos;
     public Transform goalpostmidPont;
@@ -135,8 +134,7 @@ public class GameManager : MonoBehaviour
     {
         instance = this;
 
-        MyGameObject = this.gameObject;    
-        eventmanager = MyGameObject.GetComponent("EventManager") as EventManager;
+        eventmanager = GetComponent("EventManager") as EventManager;
         camerascript = GameObject.FindGameObjectWithTag("MainCamera").GetComponent("camera") as camera;
         goalkeeper = GameObject.FindGameObjectWithTag("goalkeeper").GetComponent("Goalkeeper") as Goalkeeper;
         levelManager = GameObject.Find("GameController").GetComponent("LevelManager") as LevelManager;

@@ -53,8 +53,7 @@ public class LevelManager : MonoBehaviour {
 			// grows more negative with each kick.
 			Distance += cameraPos.z;
 			currentDistance = (int)cameraPos.z;
-			int kick = (int)cameraPos.z;
-			GameManager.instance.saveDistance.Add(kick);
+			GameManager.instance.saveDistance.Add(currentDistance);
 		}
 		if(semiproRandom)
 		{
@@ -64,8 +63,7 @@ public class LevelManager : MonoBehaviour {
 			cameraScript.transform.position = cameraPos;
 			Distance += cameraPos.z;
 			currentDistance = (int)cameraPos.z;
-			int kick = (int)cameraPos.z;
-			GameManager.instance.saveDistance.Add(kick);
+			GameManager.instance.saveDistance.Add(currentDistance);
 		}
 		
 		if(professionalRandom)
@@ -76,8 +74,7 @@ public class LevelManager : MonoBehaviour {
 			cameraScript.transform.position = cameraPos;
 			Distance += cameraPos.z;
 			currentDistance = (int)cameraPos.z;
-			int kick = (int)cameraPos.z;
-			GameManager.instance.saveDistance.Add(kick);
+			GameManager.instance.saveDistance.Add(currentDistance);
 		}
 		
 		if(worldclsRandom)
@@ -88,8 +85,7 @@ public class LevelManager : MonoBehaviour {
 			cameraScript.transform.position = cameraPos;
 			Distance += cameraPos.z;
 			currentDistance = (int)cameraPos.z;
-			int kick = (int)cameraPos.z;
-			GameManager.instance.saveDistance.Add(kick);
+			GameManager.instance.saveDistance.Add(currentDistance);
 		}
 		
 		if(legdryRandom)
@@ -100,8 +96,7 @@ public class LevelManager : MonoBehaviour {
 			cameraScript.transform.position = cameraPos;
 			Distance += cameraPos.z;
 			currentDistance = (int)cameraPos.z;
-			int kick = (int)cameraPos.z;
-			GameManager.instance.saveDistance.Add(kick);
+			GameManager.instance.saveDistance.Add(currentDistance);
 		}
 		
 		if(autoSemipro)
@@ -112,8 +107,7 @@ public class LevelManager : MonoBehaviour {
 			cameraScript.transform.position = cameraPos;
 			Distance += cameraPos.z;
 			currentDistance = (int)cameraPos.z;
-			int kick = (int)cameraPos.z;
-			GameManager.instance.saveDistance.Add(kick);
+			GameManager.instance.saveDistance.Add(currentDistance);
 		}
 		
 		if(autoPro)
@@ -124,8 +118,7 @@ public class LevelManager : MonoBehaviour {
 			cameraScript.transform.position = cameraPos;
 			Distance += cameraPos.z;
 			currentDistance = (int)cameraPos.z;
-			int kick = (int)cameraPos.z;
-			GameManager.instance.saveDistance.Add(kick);
+			GameManager.instance.saveDistance.Add(currentDistance);
 		}
 		
 		if(autoWorld)
@@ -136,8 +129,7 @@ public class LevelManager : MonoBehaviour {
 			cameraScript.transform.position = cameraPos;
 			Distance += cameraPos.z;
 			currentDistance = (int)cameraPos.z;
-			int kick = (int)cameraPos.z;
-			GameManager.instance.saveDistance.Add(kick);
+			GameManager.instance.saveDistance.Add(currentDistance);
 		}
 		
 		if(autoLegdry)
@@ -148,8 +140,7 @@ public class LevelManager : MonoBehaviour {
 			cameraScript.transform.position = cameraPos;
 			Distance += cameraPos.z;
 			currentDistance = (int)cameraPos.z;
-			int kick = (int)cameraPos.z;
-			GameManager.instance.saveDistance.Add(kick);
+			GameManager.instance.saveDistance.Add(currentDistance);
 		}
 		// The penalty spot is fixed. Unlike the other modes, it neither updates currentDistance
 		// nor adds to saveDistance.
@@ -175,9 +166,8 @@ public class LevelManager : MonoBehaviour {
 					cameraPos.x = Random.Range(-32f + 8f*(subregion-1),-32f + 8f*(subregion));
 					cameraPos.z = Random.Range(-31,-36);
 					cameraScript.transform.position = cameraPos;
-					int kick = (int)cameraPos.z;
 					currentDistance = (int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(kick);
+					GameManager.instance.saveDistance.Add(currentDistance);
 				}
 				else if(region == 1)
 				{
@@ -185,9 +175,8 @@ public class LevelManager : MonoBehaviour {
 					cameraPos.x = Random.Range(-32f + 8f*(subregion-1),-32f + 8f*(subregion));
 					cameraPos.z = Random.Range(-36,-38);
 					cameraScript.transform.position = cameraPos;
-					int kick = (int)cameraPos.z;
 					currentDistance = (int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(kick);
+					GameManager.instance.saveDistance.Add(currentDistance);
 				}
 				else if(region == 2)
 				{
@@ -196,8 +185,7 @@ public class LevelManager : MonoBehaviour {
 					cameraPos.z = Random.Range(-38,-40);
 					cameraScript.transform.position = cameraPos;
 					currentDistance = (int)cameraPos.z;
-					int kick = (int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(kick);
+					GameManager.instance.saveDistance.Add(currentDistance);
 				}
 				
 				else if(region == 3)
@@ -207,8 +195,7 @@ public class LevelManager : MonoBehaviour {
 					cameraPos.z = Random.Range(-40,-42);
 					cameraScript.transform.position = cameraPos;
 					currentDistance = (int)cameraPos.z;
-					int kick = (int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(kick);
+					GameManager.instance.saveDistance.Add(currentDistance);
 				}
 				
 				else if(region == 4)
@@ -218,8 +205,7 @@ public class LevelManager : MonoBehaviour {
 					cameraPos.z = Random.Range(-42,-45);
 					cameraScript.transform.position = cameraPos;
 					currentDistance = (int)cameraPos.z;
-					int kick = (int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(kick);
+					GameManager.instance.saveDistance.Add(currentDistance);
 				}
 			}
 			else if(subregion == 9)
@@ -234,9 +220,8 @@ public class LevelManager : MonoBehaviour {
 					cameraPos.x = Random.Range(-25,-27);
 					cameraPos.z = Random.Range(-16,-18);
 					cameraScript.transform.position = cameraPos;
-					int kick = (int)cameraPos.z;
 					currentDistance = (int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(kick);
+					GameManager.instance.saveDistance.Add(currentDistance);
 				}
 				
 				if(region == 2)
@@ -245,9 +230,8 @@ public class LevelManager : MonoBehaviour {
 					cameraPos.x = Random.Range(-25,-27);
 					cameraPos.z = Random.Range(-18,-21);
 					cameraScript.transform.position = cameraPos;
-					int kick = (int)cameraPos.z;
 					currentDistance = (int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(kick);
+					GameManager.instance.saveDistance.Add(currentDistance);
 				}
 				
 				if(region == 3)
@@ -256,9 +240,8 @@ public class LevelManager : MonoBehaviour {
 					cameraPos.x = Random.Range(-27,-30);
 					cameraPos.z = Random.Range(-18,-21);
 					cameraScript.transform.position = cameraPos;
-					int kick = (int)cameraPos.z;
 					currentDistance = (int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(kick);
+					GameManager.instance.saveDistance.Add(currentDistance);
 				}
 				
 				if(region == 4)
@@ -268,9 +251,8 @@ public class LevelManager : MonoBehaviour {
 					cameraPos.z = Random.Range(-16,-18);
 					cameraScript.transform.position = cameraPos;
 					
-					int kick = (int)cameraPos.z;
 					currentDistance = (int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(kick);
+					GameManager.instance.saveDistance.Add(currentDistance);
 				}
 				
 				if(region == 5)
@@ -280,9 +262,8 @@ public class LevelManager : MonoBehaviour {
 					cameraPos.z = Random.Range(-16,-18);
 					cameraScript.transform.position = cameraPos;
 						
-					int kick = (int)cameraPos.z;
 					currentDistance = (int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(kick);
+					GameManager.instance.saveDistance.Add(currentDistance);
 				}
 				
 				
@@ -292,9 +273,8 @@ public class LevelManager : MonoBehaviour {
 					cameraPos.x = Random.Range(25,27);
 					cameraPos.z = Random.Range(-18,-21);
 					cameraScript.transform.position = cameraPos;
-					int kick = (int)cameraPos.z;
 					currentDistance = (int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(kick);
+					GameManager.instance.saveDistance.Add(currentDistance);
 				}
 				
 				if(region == 7)
@@ -303,9 +283,8 @@ public class LevelManager : MonoBehaviour {
 					cameraPos.x = Random.Range(27,30);
 					cameraPos.z = Random.Range(-18,-21);
 					cameraScript.transform.position = cameraPos;
-					int kick = (int)cameraPos.z;
 					currentDistance = (int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(kick);
+					GameManager.instance.saveDistance.Add(currentDistance);
 				}
 				
 				if(region == 8)
@@ -315,9 +294,8 @@ public class LevelManager : MonoBehaviour {
 					cameraPos.z = Random.Range(-16,-18);
 					cameraScript.transform.position = cameraPos;
 					
-					int kick = (int)cameraPos.z;
 					currentDistance = (int)cameraPos.z;
-					GameManager.instance.saveDistance.Add(kick);
+					GameManager.instance.saveDistance.Add(currentDistance);
 				}
 			}
 		}

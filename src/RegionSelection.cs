@@ -22,8 +22,7 @@ public class RegionSelection : MonoBehaviour {
 				// The first character of a Region child's name must be a digit that indexes
 				// regionStatus. Otherwise Parse or the index throws.
 				int i= int.Parse(children.name.Substring(0,1));
-					DataHandler.RegionSelection fs=DataHandler.instance.regionSelection;
-				if(fs.regionStatus[i])
+				if(DataHandler.instance.regionSelection.regionStatus[i])
 				{
 					children.renderer.material.mainTexture = SelectedRegionTexture;
 					children.GetChild(0).collider.enabled = true;

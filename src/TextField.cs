@@ -78,14 +78,12 @@ public class TextField:MonoBehaviour
 	{
 		GUI.skin=myskin;
 		textFieldTemp=new StringBuilder();
-		char letter;
 		// Every frame the current value is rebuilt keeping only characters allowed by the enabled
 		// filters, so pasted or typed symbols are dropped before display. If several filters are
 		// on, a character passing more than one is appended once per filter; with none on, the
 		// field is emptied each frame.
-		foreach (char c in textFieldValue)
+		foreach (char letter in textFieldValue)
 		{
-			letter=c;
 			if(numberOnly)
 			{
 				if(char.IsDigit(letter))

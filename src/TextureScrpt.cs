@@ -91,10 +91,9 @@ public class TextureScrpt : MonoBehaviour {
 			oppa.a = oppa.a - 0.3f*Time.deltaTime;
 			tex.color = oppa;
 			
-			Vector3 currentPos = transform.position;
 			// GUITexture positions are in viewport units. Past 0.5, the hint jumps back to its
 			// start at full opacity, restarting the float and fade.
-			if(currentPos.y > 0.5f)
+			if(transform.position.y > 0.5f)
 			{
 				transform.position = initialPos;
 				oppa.a =1.0f;

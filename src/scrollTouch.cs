@@ -56,8 +56,7 @@ public class scrollTouch : MonoBehaviour
 		}
 		// One swipe moves each item by the gap between the first two items, so all items must be
 		// evenly spaced and there must be at least two.
-		float d = this.guiTexture[0].transform.position.x - this.guiTexture[1].transform.position.x;
-		this.distcoveredInSwipe = Mathf.Abs(d);
+		this.distcoveredInSwipe = Mathf.Abs(this.guiTexture[0].transform.position.x - this.guiTexture[1].transform.position.x);
 		this.isScale = true;
 		for (int j = 0; j < this.guiTexture.Length; j++)
 		{
