@@ -24,12 +24,12 @@ public class CameraRotation : MonoBehaviour
 			// Needs Goalkeeper.instance to be set before the first frame with rotation on.
 			transform.LookAt(Goalkeeper.instance.transform);
 
-			Vector3 vectorx = transform.position;
+			Vector3 position = transform.position;
 			// Ellipse centred on x 0, z -12 with half-axes 10 on x and 6 on z. At 0.2 rad/s one
 			// lap takes about 31.4 seconds.
-			vectorx.z = -12 + b * Mathf.Sin(Time.time * 0.2f);
-			vectorx.x = 0 + (-a) * Mathf.Cos(Time.time * 0.2f);
-			transform.position = vectorx;
+			position.z = -12 + b * Mathf.Sin(Time.time * 0.2f);
+			position.x = 0 + (-a) * Mathf.Cos(Time.time * 0.2f);
+			transform.position = position;
 		
 		}
 	}

@@ -51,7 +51,7 @@ public class CameraScript : MonoBehaviour
 
             }
 
-            Vector3 ObjectPosOnScreeen = camera.WorldToScreenPoint(target.position);
+            Vector3 ObjectPosOnScreen = camera.WorldToScreenPoint(target.position);
             if (fwd)
             {
 
@@ -67,7 +67,7 @@ public class CameraScript : MonoBehaviour
                 {
 
                     fwd = false;
-                    centerOnScreen = ObjectPosOnScreeen;
+                    centerOnScreen = ObjectPosOnScreen;
                 }
                 if (GUIManager.instance.Taptoskip)
                 {
@@ -93,7 +93,7 @@ public class CameraScript : MonoBehaviour
                 transform.Rotate(5 * Time.deltaTime * Vector3.right);
                 // Ends the follow once the target has risen an eighth of the screen height above
                 // the reference. On a 800 px screen that is 100 px.
-                if (ObjectPosOnScreeen.y > (centerOnScreen.y + (1f * Screen.height) / 8))
+                if (ObjectPosOnScreen.y > (centerOnScreen.y + (1f * Screen.height) / 8))
                 {
                     startflag = false;
                     SwitchCamera(null, false);

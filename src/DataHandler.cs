@@ -326,9 +326,9 @@ public class DataHandler : MonoBehaviour
 	
 	   /// <summary>
 	   /// Doubles as getter and setter: it reads and returns the stored string when isFromDevice is
-	   /// true, otherwise it stores id and returns an empty string.
+	   /// true, otherwise it stores value and returns an empty string.
 	   /// </summary>
-	   public string UpdateDataInDevice (string key, string id, bool isFromDevice)
+	   public string UpdateDataInDevice (string key, string value, bool isFromDevice)
    {
 		if(isFromDevice)
 		{
@@ -336,7 +336,7 @@ public class DataHandler : MonoBehaviour
 		}
 		else
 		{
-			PlayerPrefs.SetString(key, id );
+			PlayerPrefs.SetString(key, value );
 			return string.Empty;
 		}
    }

@@ -154,9 +154,9 @@ public class FlickHandler : MonoBehaviour {
 		if(!iosDevice) {
 			if (gamestart == true) {
 				mvTouchMove = Input.mousePosition;
-				Vector2 forgetTouch = new Vector2 (mvTouchMove.x - mvTouchStart.x, mvTouchMove.y - mvTouchStart.y);
+				Vector2 touchDelta = new Vector2 (mvTouchMove.x - mvTouchStart.x, mvTouchMove.y - mvTouchStart.y);
 				// A swipe going downward from its start point is ignored for this tick.
-				if (forgetTouch.y < 0) {
+				if (touchDelta.y < 0) {
 					return;
 				}
 				if (Input.GetMouseButton (0)) {
@@ -280,9 +280,9 @@ public class FlickHandler : MonoBehaviour {
 			// Input only counts while exactly one finger is down. Positions still come from the
 			// mouse API, which Unity maps to the first touch.
 			if(Input.touchCount == 1) {
-				Vector3 forgetTouchMove = Input.mousePosition;
-				Vector2 forgetTouch = new Vector2 (forgetTouchMove.x - mvTouchStart.x, forgetTouchMove.y - mvTouchStart.y);
-				if (forgetTouch.y < 0) {
+				Vector3 touchMove = Input.mousePosition;
+				Vector2 touchDelta = new Vector2 (touchMove.x - mvTouchStart.x, touchMove.y - mvTouchStart.y);
+				if (touchDelta.y < 0) {
 					meFlickStatus = eFLICK_STATUS.Ildle;
 					mbValidFlickFound = false;
 					return;
@@ -290,14 +290,14 @@ public class FlickHandler : MonoBehaviour {
 
 				// Touches left of x = 225 screen pixels cancel the flick. The x < 10 test is
 				// covered by this one.
-				if (forgetTouchMove.x < 10 || forgetTouchMove.x < 225) {
+				if (touchMove.x < 10 || touchMove.x < 225) {
 					meFlickStatus = eFLICK_STATUS.Ildle;
 					mbValidFlickFound = false;
 					return;
 				}
 
 				if (Input.GetMouseButton (0)) {
-					if (Mathf.Abs (forgetTouchMove.y - mvTouchStart.y) < _iComfortZone) {
+					if (Mathf.Abs (touchMove.y - mvTouchStart.y) < _iComfortZone) {
 						mbValidFlickFound = false;
 					} else {
 						mbValidFlickFound = true;
@@ -321,13 +321,13 @@ public class FlickHandler : MonoBehaviour {
 						return;
 					}
 					
-					Vector2 swipeVector = new Vector2 (forgetTouchMove.x - mvTouchStart.x, forgetTouchMove.y - mvTouchStart.y);
+					Vector2 swipeVector = new Vector2 (touchMove.x - mvTouchStart.x, touchMove.y - mvTouchStart.y);
 					float swipeDist = swipeVector.magnitude;
 					if (swipeDist < _iComfortZone) {
 						mbValidFlickFound = false;
 					}
 					if (mbValidFlickFound && swipeDist > _iComfortZone) {
-						mvTouchEnd = forgetTouchMove;
+						mvTouchEnd = touchMove;
 						GetAngle ();
 						
 						float speed = GetSpeed (swipeDist);

@@ -18,7 +18,7 @@ public class FlickItemHandler : MonoBehaviour {
 
     private Vector3 mvLateralVelToSet = Vector3.zero;
     private Vector3 mvLateralVelocity = Vector3.zero;
-    private bool mbUpdateLineatVelocity = true;
+    private bool mbUpdateLateralVelocity = true;
 
     private float mfTimeForPos = 1.0f;
 
@@ -90,17 +90,17 @@ public class FlickItemHandler : MonoBehaviour {
 
     void OnCollisionEnter(Collision collision) {
         if (meFlickItemState == eFLICK_ITEM_STATE.flicked) {
-            mbUpdateLineatVelocity = false;
+            mbUpdateLateralVelocity = false;
         }
     }
 
     void FixedUpdate() {
         // Curve applies only while in flight and before the first contact.
-        if (meFlickItemState != eFLICK_ITEM_STATE.flicked || !mbUpdateLineatVelocity) {
+        if (meFlickItemState != eFLICK_ITEM_STATE.flicked || !mbUpdateLateralVelocity) {
             return;
         }
 
-        Vector3 newVelcity = rigidbody.velocity;
+        Vector3 newVelocity = rigidbody.velocity;
 
         // Small swing requests (magnitude 1 or less) leave the curve unchanged. The curve moves
         // halfway toward the target each tick.
@@ -109,8 +109,8 @@ public class FlickItemHandler : MonoBehaviour {
 			mvLateralVelocity = Vector3.Lerp (mvLateralVelocity, mvLateralVelToSet / swingIndex, 0.5f);
         }
 
-        newVelcity.x += mvLateralVelocity.x * Time.fixedDeltaTime;
-        rigidbody.velocity = newVelcity;
+        newVelocity.x += mvLateralVelocity.x * Time.fixedDeltaTime;
+        rigidbody.velocity = newVelocity;
     }
 
     void Update() {

@@ -82,13 +82,13 @@ public class FootballPractice : MonoBehaviour
 			guiManager.miss = true;
 			// The normal comes from the last downward shadow raycast hit, not from the collision
 			// contact, so it is the point on the ground under the ball.
-			Vector3 surfacenpormal = (GameObject.Find("GenerationPoint").transform.position-hit.point).normalized;
-			surfacenpormal.y = 0;
-			surfacenpormal.Normalize();
+			Vector3 surfaceNormal = (GameObject.Find("GenerationPoint").transform.position-hit.point).normalized;
+			surfaceNormal.y = 0;
+			surfaceNormal.Normalize();
 			// Reflect the stored shot direction off the ball-to-GenerationPoint normal: d -
 			// 2(d·n)n. With n flattened to y = 0, only the sideways part of the direction bounces
 			// back. Example: d = (1, 0, 2), n = (1, 0, 0) gives (-1, 0, 2).
-			EventManager.instance.rotateddir = (EventManager.instance.rotateddir-2f*Vector3.Dot(EventManager.instance.rotateddir ,surfacenpormal)*surfacenpormal);
+			EventManager.instance.rotateddir = (EventManager.instance.rotateddir-2f*Vector3.Dot(EventManager.instance.rotateddir ,surfaceNormal)*surfaceNormal);
 			rigidbody.velocity=Vector3.zero;
 			// The z speed is fixed at -2 so the rebound always travels along negative z, whatever
 			// the reflected direction held in z.

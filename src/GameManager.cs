@@ -475,8 +475,8 @@ public class GameManager : MonoBehaviour
         // selectedArray must have at least two elements.
         if (selectedRegionDetailList.Count > 0)
         {
-            int count = UnityEngine.Random.Range(0, selectedRegionDetailList.Count);
-            levelManager.Position(selectedRegionDetailList[count].selectedArray[0], selectedRegionDetailList[count].selectedArray[1]);
+            int index = UnityEngine.Random.Range(0, selectedRegionDetailList.Count);
+            levelManager.Position(selectedRegionDetailList[index].selectedArray[0], selectedRegionDetailList[index].selectedArray[1]);
             
         }
 

@@ -52,10 +52,10 @@ public class Kongregate : MonoBehaviour
 	private void OnKongregateAPILoaded(string userInfoString)
 	{
 		Kongregate.isKongregate = true;
-		string[] array = userInfoString.Split("|"[0]);
-		Kongregate.userId = int.Parse(array[0]);
-		Kongregate.username = array[1];
-		Kongregate.gameAuthToken = array[2];
+		string[] userInfo = userInfoString.Split("|"[0]);
+		Kongregate.userId = int.Parse(userInfo[0]);
+		Kongregate.username = userInfo[1];
+		Kongregate.gameAuthToken = userInfo[2];
 	}
 
 	private void OnGUI()

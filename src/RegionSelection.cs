@@ -16,26 +16,26 @@ public class RegionSelection : MonoBehaviour {
 			GuiEventManager.instance.Region.Clear();
 		}
 		GameObject parent = transform.root.gameObject;
-		foreach(Transform children in parent.transform)
+		foreach(Transform child in parent.transform)
 		{
-			if(children.tag == "Region"){
+			if(child.tag == "Region"){
 				// The first character of a Region child's name must be a digit that indexes
 				// regionStatus. Otherwise Parse or the index throws.
-				int i= int.Parse(children.name.Substring(0,1));
+				int i= int.Parse(child.name.Substring(0,1));
 				if(DataHandler.instance.regionSelection.regionStatus[i])
 				{
-					children.renderer.material.mainTexture = SelectedRegionTexture;
-					children.GetChild(0).collider.enabled = true;
+					child.renderer.material.mainTexture = SelectedRegionTexture;
+					child.GetChild(0).collider.enabled = true;
 					// An unlocked region starts with its highlight hidden, meaning unselected. The
 					// renderer's enabled flag is the selection state.
-					children.renderer.enabled = false;
+					child.renderer.enabled = false;
 				}
 				else
 				{
-					children.renderer.material.mainTexture = lockedTexture;
+					child.renderer.material.mainTexture = lockedTexture;
 					// Locked regions keep their renderer on but have no clickable child collider.
-					children.GetChild(0).collider.enabled = false;
-					children.renderer.enabled = true;
+					child.GetChild(0).collider.enabled = false;
+					child.renderer.enabled = true;
 				}
 			}
 			}	

@@ -43,12 +43,12 @@ public class TextureScrpt : MonoBehaviour {
 		instance = this;
 		initialPos = transform.position;
 	
-		Color aya = tex.color;
+		Color color = tex.color;
 
-		aya.a = 1.0f;
+		color.a = 1.0f;
 
 		//gui texture color that texture will be drawn.
-		tex.color = aya;
+		tex.color = color;
 		
 		//deltaX is a level sprite location
 	    deltaX = 210* Screen.width/1024f;
@@ -80,24 +80,24 @@ public class TextureScrpt : MonoBehaviour {
 			GetComponent<GUITexture>().enabled = true;
 			
 			//assigining initial position 
-			Vector3 wat = transform.position;
+			Vector3 position = transform.position;
 			// OnGUI runs once per GUI event, often several times a frame, so these deltaTime steps
 			// apply per event rather than per frame.
-			wat.y = wat.y + 0.1f * Time.deltaTime;
-			transform.position = wat;
+			position.y = position.y + 0.1f * Time.deltaTime;
+			transform.position = position;
 			
 			//assigining texture color
-			Color oppa = tex.color;
-			oppa.a = oppa.a - 0.3f*Time.deltaTime;
-			tex.color = oppa;
+			Color color = tex.color;
+			color.a = color.a - 0.3f*Time.deltaTime;
+			tex.color = color;
 			
 			// GUITexture positions are in viewport units. Past 0.5, the hint jumps back to its
 			// start at full opacity, restarting the float and fade.
 			if(transform.position.y > 0.5f)
 			{
 				transform.position = initialPos;
-				oppa.a =1.0f;
-				tex.color = oppa;
+				color.a =1.0f;
+				tex.color = color;
 			}
 			
 			break;

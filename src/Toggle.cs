@@ -70,24 +70,24 @@ public GUITexture lcdContent;
 	for(int i=0;i<Input.touchCount;i++)
 	{
 	
-	Touch temp=Input.GetTouch(i);
+	Touch touch=Input.GetTouch(i);
 	
-	if(temp.phase==TouchPhase.Began)
+	if(touch.phase==TouchPhase.Began)
 	{
-		PageAnimation pageNum=gameObject.GetComponent<PageAnimation>();
+		PageAnimation pageAnimation=gameObject.GetComponent<PageAnimation>();
 
 	
 		// Taps are ignored while a page transition is running so the setting cannot flip
 		// mid-animation.
-		if (pageNum != null) // if PageAnimation component is there
+		if (pageAnimation != null) // if PageAnimation component is there
 		{
-			if (pageNum.incoming || pageNum.outgoing)  // if any effect is running
+			if (pageAnimation.incoming || pageAnimation.outgoing)  // if any effect is running
 						return; 
 		
 		}
 		// The tap x is shifted by the viewport's x offset in pixels, tempRect.x times the screen
 		// width, so hit testing matches the letterboxed layout.
-		if(guiTexture.HitTest(new Vector3(temp.position.x-ResizingViewport.instance.tempRect.x*Screen.width,temp.position.y,0),Camera.main))
+		if(guiTexture.HitTest(new Vector3(touch.position.x-ResizingViewport.instance.tempRect.x*Screen.width,touch.position.y,0),Camera.main))
 		{
 			
 			// Event runs before the texture swap, because the ChangeBall branch in Event reads the
@@ -116,12 +116,12 @@ public GUITexture lcdContent;
 	else if(Input.GetMouseButtonDown(0))
 	{
 			mouseUpdate=new Vector3(Input.mousePosition.x-ResizingViewport.instance.tempRect.x*Screen.width,Input.mousePosition.y,0);
-			PageAnimation pageNum=gameObject.GetComponent<PageAnimation>();
+			PageAnimation pageAnimation=gameObject.GetComponent<PageAnimation>();
 			
 			
-			if (pageNum != null) // if PageAnimation component is there
+			if (pageAnimation != null) // if PageAnimation component is there
 			{
-				if (pageNum.incoming || pageNum.outgoing)  // if any effect is running
+				if (pageAnimation.incoming || pageAnimation.outgoing)  // if any effect is running
 					return; 
 				
 			}
