@@ -52,7 +52,7 @@ public class Kongregate : MonoBehaviour
 	private void OnKongregateAPILoaded(string userInfoString)
 	{
 		Kongregate.isKongregate = true;
-		string[] userInfo = userInfoString.Split("|"[0]);
+		string[] userInfo = userInfoString.Split('|');
 		Kongregate.userId = int.Parse(userInfo[0]);
 		Kongregate.username = userInfo[1];
 		Kongregate.gameAuthToken = userInfo[2];
